@@ -1,0 +1,8 @@
+namespace EldaVo.Objects
+{
+	using System.Drawing.Design;
+
+	public class GameTypeTypeEditor : UITypeEditor
+	{
+	}
+}
