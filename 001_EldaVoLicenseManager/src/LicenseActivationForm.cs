@@ -400,13 +400,13 @@ namespace EldaVo.LicenseManager
 					message = Resources.License_Activated;
 				}
 
-				MessageBox.Show( this, message, Resources.License_Activation_Title, MessageBoxButtons.OK, MessageBoxIcon.Information );
+				MessageBox.Show( this, message, String.Format ( Resources.License_Activation_Title, Text ), MessageBoxButtons.OK, MessageBoxIcon.Information );
 				
 				DialogResult = DialogResult.OK;
 			}
 			else
 			{
-				MessageBox.Show ( this, Resources.Invalid_Code_Entered, Resources.License_Activation_Title, MessageBoxButtons.OK, MessageBoxIcon.Stop );
+				MessageBox.Show ( this, Resources.Invalid_Code_Entered, String.Format ( Resources.License_Activation_Title, Text ), MessageBoxButtons.OK, MessageBoxIcon.Stop );
 			}
 		}
 
@@ -465,7 +465,7 @@ namespace EldaVo.LicenseManager
 				// is the only way forward.
 				if (!allowTrialPeriod)
 				{	// This is the case where we want to require licensing before license is activated, no trial period is allowed.
-					mLicenseStatusLabel.Text = Resources.Application_Requires_Activation_Format;
+					mLicenseStatusLabel.Text = String.Format ( Resources.Application_Requires_Activation_Format, Text );
 					trialButton.Enabled = false;
 					trialButton.Visible = false;
 					return;
@@ -474,7 +474,7 @@ namespace EldaVo.LicenseManager
 				// One day gets its own singular message rather than the numeric format.
 				if ( 1 == CurrentLicenseService.DemoDaysRemaining )
 				{
-					mLicenseStatusLabel.Text = Resources.Trial_Days_Left_1;
+					mLicenseStatusLabel.Text = String.Format ( Resources.Trial_Days_Left_1, 1 );
 				}
 				else
 				{
@@ -527,7 +527,7 @@ namespace EldaVo.LicenseManager
 			}
 			catch ( Exception )
 			{
-				response1ErrorProvider.SetError(response1, String.Format ( Resources.Invalid_Response_Entry_Format, response1.Text ) );
+				response1ErrorProvider.SetError(response1, String.Format ( Resources.Invalid_Response_Entry_Format, CurrentLicenseService.SessionCode, CurrentLicenseService.ComputerId ) );
 			}
 
 			try
@@ -541,7 +541,7 @@ namespace EldaVo.LicenseManager
 			}
 			catch ( Exception )
 			{
-				response2ErrorProvider.SetError(response2, String.Format( Resources.Invalid_Response_Entry_Format, response2.Text ) );
+				response2ErrorProvider.SetError(response2, String.Format( Resources.Invalid_Response_Entry_Format, CurrentLicenseService.SessionCode, CurrentLicenseService.ComputerId ) );
 			}
 
 			// Activate is enabled only when both boxes hold valid integers.

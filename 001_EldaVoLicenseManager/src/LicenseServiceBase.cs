@@ -89,12 +89,12 @@ namespace EldaVo.LicenseManager
         /// associated with the bit value settings.
         /// </summary>
         /// <param name="forceValidation">Set this true if the license document has to be validated.</param>
-        /// <param name="hightBitMask">This is the mask that defines what high bit items are licensed.</param>
+        /// <param name="highBitMask">This is the mask that defines what high bit items are licensed.</param>
         /// <param name="lowBitMask">This is the mask that defines what low bit items are licensed.  Set the corresponding bits in your service/application to this value.</param>
         /// <param name="licenseXML">This is the signed license document.</param>
         /// <param name="publicKey">This is the key used to verify the license signature.</param>
         /// <param name="customer">This is the customer the license has to be issued to.</param>
-        protected LicenseServiceBase(Boolean forceValidation, Int32 hightBitMask, Int32 lowBitMask, String licenseXML, String publicKey, String customer)
+        protected LicenseServiceBase(Boolean forceValidation, Int32 highBitMask, Int32 lowBitMask, String licenseXML, String publicKey, String customer)
         {
             isDemo = true;
             licensedLowBitItems = 0;

@@ -137,7 +137,7 @@ namespace EldaVo.Objects
             {
                 string propertyName;
 
-                object valueObj = XmlTypeSerializer.XmlDeserialize(reader, out propertyName);
+                object valueObj = XmlTypeSerializer.XmlDeserializeNamed(reader, out propertyName);
 
                 // set property
                 Properties[propertyName] = valueObj;

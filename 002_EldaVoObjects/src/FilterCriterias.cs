@@ -8,7 +8,6 @@ using System.Xml.Schema;
 using System.Xml;
 
 using EldaVo.ObjectModel;
-using EldaVo.Utilities;
 
 namespace EldaVo.Objects
 {

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 
 using EldaVo.ObjectModel;
-using EldaVo.Utilities;
 
 namespace EldaVo.Objects
 {

@@ -5,7 +5,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using EldaVo.ObjectModel;
-using EldaVo.Utils.Collections;
 using EldaVo.Utils.Events;
 using EldaVo.Utils.Serialization;
 

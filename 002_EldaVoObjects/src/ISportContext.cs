@@ -18,6 +18,8 @@ namespace EldaVo.Objects {
         /// this line.
         /// </summary>
         Hockey,
+        Lacrosse,
+        Soccer,
     }
 
     /// <summary>

@@ -10,6 +10,10 @@ namespace EldaVo.Objects {
         Native,
         TeamCode,
         ExternalKey1,
-        ExternalKey2
+        ExternalKey2,
+        /// <summary>
+        /// Matches by the item key or by the abbreviation.
+        /// </summary>
+        Key
     }
 }

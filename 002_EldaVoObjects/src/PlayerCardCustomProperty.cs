@@ -60,7 +60,7 @@ namespace EldaVo.Objects
     /// Represents the field on a player card.
     /// </summary>
     [Serializable]
-    public class PlayerCardCustomProperty : ObjectReference, IPlayerCardProperty, IObjectReference, IObjectSerialization, ISerializable, IXmlSerializable
+    public class PlayerCardCustomProperty : ObjectReference, IPlayerCardProperty, EldaVo.IObjectReference, IObjectSerialization, ISerializable, IXmlSerializable
     {
         /// <summary>
         /// Registry of every custom field created in this process, keyed by FieldKey. Entries are

@@ -9,6 +9,11 @@ namespace EldaVo.Objects {
         /// with greater-than. None is zero and is also the default value.
         /// </summary>
         SuperAdministrator = 150, 
+        /// <summary>
+        /// Support staff rank between SuperAdministrator and Administrator; from HubSupport up,
+        /// no fields are denied to the user.
+        /// </summary>
+        HubSupport = 125,
         Administrator = 100,
         Power_User = 75,
         Intermediate_User = 60,

@@ -1,11 +1,7 @@
 using System;
 using EldaVo.ObjectModel;
-using EldaVo.ObjectModel.Serialization;
 using EldaVo.Objects;
-using EldaVo.Objects.Events;
-using EldaVo.Objects.Plays;
 using EldaVo.Utils.Properties;
-using EldaVo.Objects.Terms;
 using System.Xml;
 using System.Xml.Schema;
 

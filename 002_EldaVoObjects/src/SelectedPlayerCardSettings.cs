@@ -10,7 +10,7 @@ namespace EldaVo.Objects
     using System.Reflection;
 
     [Serializable]
-    public class SelectedPlayerCardSettings : ObjectReference, IObjectReference, IObjectSerialization, ISerializable, IXmlSerializable
+    public class SelectedPlayerCardSettings : ObjectReference, EldaVo.IObjectReference, IObjectSerialization, ISerializable, IXmlSerializable
     {
         #region serialization strings
         /// <summary>

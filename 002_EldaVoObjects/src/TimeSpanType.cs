@@ -9,6 +9,10 @@ namespace EldaVo.Objects {
         /// </summary>
         None,
         TimeOfDay,
-        TimeSpan
+        TimeSpan,
+        /// <summary>
+        /// No type was given.
+        /// </summary>
+        Undefined
     }
 }

@@ -49,6 +49,70 @@ namespace X100GFlashDongle_1.ILicensingServices {
         Kiosk = 3,
     }
     
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LicenseInsertResult", Namespace="http://schemas.datacontract.org/2004/07/SsoCommon.Models.Licensing")]
+    [System.SerializableAttribute()]
+    public partial class LicenseInsertResult : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CustomerLicense", Namespace="http://schemas.datacontract.org/2004/07/SsoCommon.Models.Licensing")]
+    [System.SerializableAttribute()]
+    public partial class CustomerLicense : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private X100GFlashDongle_1.ILicensingServices.LicenseType TypeField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string XmlField;
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public X100GFlashDongle_1.ILicensingServices.LicenseType Type {
+            get {
+                return this.TypeField;
+            }
+            set {
+                this.TypeField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Xml {
+            get {
+                return this.XmlField;
+            }
+            set {
+                this.XmlField = value;
+            }
+        }
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ILicensingServices.ILicensingServices")]
     public interface ILicensingServices {
@@ -106,5 +170,37 @@ namespace X100GFlashDongle_1.ILicensingServices {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ILicensingServices/DeleteLicense", ReplyAction="http://tempuri.org/ILicensingServices/DeleteLicenseResponse")]
         System.Threading.Tasks.Task<X100GFlashDongle_1.ILicensingServices.LicenseProcessStatus> DeleteLicenseAsync(string licenseId);
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class LicensingServicesClient : System.ServiceModel.ClientBase<X100GFlashDongle_1.ILicensingServices.ILicensingServices> {
+        
+        public LicensingServicesClient() {
+        }
+        
+        public LicensingServicesClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public LicensingServicesClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public LicensingServicesClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public LicensingServicesClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public string GetPublicKey() {
+            return base.Channel.GetPublicKey();
+        }
+        
+        public X100GFlashDongle_1.ILicensingServices.CustomerLicense[] GetCustomizedLicensesForCustomer(string customerId, bool includeClientLicenses, bool includeServiceLicenses, bool includeKioskLicenses, bool includeDeletedLicenses) {
+            return base.Channel.GetCustomizedLicensesForCustomer(customerId, includeClientLicenses, includeServiceLicenses, includeKioskLicenses, includeDeletedLicenses);
+        }
     }
 }

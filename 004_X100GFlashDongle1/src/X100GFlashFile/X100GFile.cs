@@ -239,7 +239,7 @@ namespace X100GFlashFile
                         // This padding matches the filled branch's width only if GetDataAtIndex
                         // yields one value per column header.
                         returnRecord.Add(NullValue);
-                        for (var sensorIndex = sensor.ColumnHeaders.Length, valueIndex = 0; valueIndex < sensorIndex; ++valueIndex)
+                        for (int sensorIndex = sensor.ColumnHeaders.Length, valueIndex = 0; valueIndex < sensorIndex; ++valueIndex)
                             returnRecord.Add(NullValue);
                         returnRecord.Add(NullValue);
                     }
@@ -332,7 +332,7 @@ namespace X100GFlashFile
                         // Empty cells for the timestamp, each column header and the spacer keep
                         // later sensors' columns aligned.
                         outputFile32.Write(",");
-                        for (var valueIndex = sensor.ColumnHeaders.Length, sensorIndex = 0; sensorIndex < valueIndex; ++sensorIndex)
+                        for (int valueIndex = sensor.ColumnHeaders.Length, sensorIndex = 0; sensorIndex < valueIndex; ++sensorIndex)
                             outputFile32.Write(",");
                         outputFile32.Write(",");
                     }

@@ -1,0 +1,9 @@
+namespace EldaVo.Objects
+{
+    /// <summary>
+    /// A custom sort order object.
+    /// </summary>
+    public interface ICustomSort : ICustomSortReference
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EldaVo.Objects
+{
+    /// <summary>
+    /// A filter statement object, one comparison of a filter.
+    /// </summary>
+    public interface IFilterStatement : IFilterStatementReference
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace EldaVo.Objects
+{
+    /// <summary>
+    /// A league that teams play in.
+    /// </summary>
+    public interface ILeague : IObjectReference, IEquatable<ILeague>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EldaVo.Objects
+{
+    /// <summary>
+    /// A sort object: one sort rule on a play field.
+    /// </summary>
+    public interface ISort : ISortReference
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EldaVo.Objects
+{
+    /// <summary>
+    /// Access rights of single users to a folder.
+    /// </summary>
+    public interface IUserAccessList : ICredentialAccessList<ICredential<IUserReference>>
+    {
+    }
+}
