@@ -97,6 +97,8 @@ namespace EldaVo.LicenseManager
         protected LicenseServiceBase(Boolean forceValidation, Int32 highBitMask, Int32 lowBitMask, String licenseXML, String publicKey, String customer)
         {
             isDemo = true;
+            this.highBitMask = highBitMask;
+            this.lowBitMask = lowBitMask;
             licensedLowBitItems = 0;
 
             // Updated 2008FEB06 to ensure that the highBitMask/lowBitMask fields are always coerced
