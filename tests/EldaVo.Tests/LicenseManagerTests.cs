@@ -3,8 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using System.Xml;
 using EldaVo.LicenseManager;
 using EldaVo.Objects;
@@ -205,47 +205,32 @@ namespace EldaVo.Tests
             Assert.True(service.IsServiceEnabled(ServiceLicenseService.LicensedServiceTypes.Capture));
         }
 
-        /// <summary>
-        /// A form of a subclass made at run time with a trial allowed ("Test", true, service): this
-        /// project does not reference System.Windows.Forms, so it cannot derive from the form in C#.
-        /// </summary>
-        static IDisposable NewActivationForm(ApplicationLicenseService service)
+        class ActivationForm : LicenseActivationForm<ApplicationLicenseService>
         {
-            Type form = typeof(LicenseActivationForm<ApplicationLicenseService>);
-            TypeBuilder type = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("ActivationForms"), AssemblyBuilderAccess.Run)
-                .DefineDynamicModule("ActivationForms").DefineType("ActivationForm", TypeAttributes.Public, form);
-            ILGenerator il = type.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, new[] { typeof(ApplicationLicenseService) }).GetILGenerator();
-            il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Ldstr, "Test");
-            il.Emit(OpCodes.Ldc_I4_1);
-            il.Emit(OpCodes.Ldarg_1);
-            il.Emit(OpCodes.Call, form.GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string), typeof(bool), typeof(ApplicationLicenseService) }, null));
-            il.Emit(OpCodes.Ret);
-            return (IDisposable)Activator.CreateInstance(type.CreateType(), service);
+            public ActivationForm(ApplicationLicenseService service) : base("Test", true, service) { }
+
+            public Control this[string name] { get { return Controls.Find(name, true)[0]; } }
         }
 
         [Fact]
         public void ActivationFormShowsChallengeAndTrialAndAcceptsOnlyNumbers()
         {
             ApplicationLicenseService service = Service(NewFolder());
-            using (IDisposable form = NewActivationForm(service))
+            using (var form = new ActivationForm(service))
             {
-                Func<string, object> field = name => typeof(LicenseActivationForm<ApplicationLicenseService>).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Func<string, string, object> get = (name, property) => { object o = field(name); return o.GetType().GetProperty(property).GetValue(o); };
-                Action<string, string> type = (name, text) => field(name).GetType().GetProperty("Text").SetValue(field(name), text);
                 string challenge = Internal(service, "SessionCode") + ", " + Internal(service, "ComputerId");
-                Assert.Equal(challenge, get("challengeText", "Text"));
-                Assert.Equal("Trial 10 Days Left", get("mLicenseStatusLabel", "Text"));
+                Assert.Equal(challenge, form["challengeText"].Text);
+                Assert.Equal("Trial 10 Days Left", form["mLicenseStatusLabel"].Text);
 
-                type("response1", "12");
-                Assert.False((bool)get("activateButton", "Enabled"));
-                type("response2", "34");
-                Assert.True((bool)get("activateButton", "Enabled"));
-                type("response2", "3x");
-                Assert.False((bool)get("activateButton", "Enabled"));
-                object errors = field("response2ErrorProvider");
-                Assert.Equal("Invalid Response Entered, Please Enter License Challenge " + challenge + ".",
-                    errors.GetType().GetMethod("GetError").Invoke(errors, new[] { field("response2") }));
+                form["response1"].Text = "12";
+                Assert.False(form["activateButton"].Enabled);
+                form["response2"].Text = "34";
+                Assert.True(form["activateButton"].Enabled);
+                form["response2"].Text = "3x";
+                Assert.False(form["activateButton"].Enabled);
+                var errors = (ErrorProvider)typeof(LicenseActivationForm<ApplicationLicenseService>)
+                    .GetField("response2ErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal("Invalid Response Entered, Please Enter License Challenge " + challenge + ".", errors.GetError(form["response2"]));
             }
         }
     }
