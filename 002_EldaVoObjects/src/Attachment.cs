@@ -64,14 +64,14 @@ namespace EldaVo.Objects
 
         public AttachmentObjectType ObjectType
         {
-            get { return (AttachmentObjectType)Properties["Attachment.ObjectType"]; }
-            set { Properties["Attachment.ObjectType"] = value; }
+            get { return (AttachmentObjectType)Properties["Attachment.AttachmentObjectType"]; }
+            set { Properties["Attachment.AttachmentObjectType"] = value; }
         }
 
         public AttachmentMimeType MimeType
         {
-            get{ return (AttachmentMimeType)Properties["Attachment.MimeType"];}
-            set{Properties["Attachment.MimeType"] = value;}
+            get{ return (AttachmentMimeType)Properties["Attachment.AttachmentMimeType"];}
+            set{Properties["Attachment.AttachmentMimeType"] = value;}
         }
 
         /// <summary>

@@ -138,7 +138,10 @@ namespace EldaVo.Objects
         {
             FilterCriteria filterCrit = null;
 
+            bool isEmptyElement = reader.IsEmptyElement;
             reader.ReadStartElement();
+            if (isEmptyElement)
+                return;
 
             while (reader.IsStartElement(typeof(FilterCriteria).Name))
             {

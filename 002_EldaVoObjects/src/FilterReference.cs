@@ -127,8 +127,7 @@ namespace EldaVo.Objects
         {
             IFilterReference filterRef = (FilterReference)this.MemberwiseClone();
 
-            filterRef.FilterCriterias = (FilterCriterias)this.FilterCriterias.Clone();
-            return new FilterReference(new ItemKey(Guid.Empty), filterRef.Name, filterRef.FilterType, filterRef.FilterCriterias) { FilterColor = this.FilterColor };
+            return new FilterReference(new ItemKey(Guid.Empty), filterRef.Name, filterRef.FilterType, (FilterCriterias)this.FilterCriterias.Clone()) { FilterColor = this.FilterColor };
         }
 
     }

@@ -123,17 +123,19 @@ namespace EldaVo.ObjectModel
         }
 
         /// <summary>
-        /// Skips what is left of the element ReadXml entered, and its end tag.
+        /// Reads the end tag of the element ReadXml entered when the reader is on it. Anywhere else
+        /// the reader is left alone, as a subclass whose base called this first (FieldObject after
+        /// FieldReference) still has the rest of the element to read and calls it again.
         /// </summary>
         protected void ReadPastEndElement(XmlReader reader)
         {
             if (xmlDepth < 0) { return; }
 
-            while (reader.Depth > xmlDepth)
+            reader.MoveToContent();
+            if (reader.NodeType == XmlNodeType.EndElement && reader.Depth == xmlDepth)
             {
-                reader.Skip();
+                reader.ReadEndElement();
             }
-            reader.ReadEndElement();
         }
 
         #endregion
