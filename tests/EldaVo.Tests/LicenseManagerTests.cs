@@ -36,7 +36,11 @@ namespace EldaVo.Tests
         }
     }
 
-    [CollectionDefinition("Licensing")]
+    /// <summary>
+    /// SportContextInstance.Sport and the licence services' statics are one value for the whole
+    /// process, so the tests that set them run one after another.
+    /// </summary>
+    [CollectionDefinition("SportContextInstance")]
     public class LicensingCollection : ICollectionFixture<LicensingFixture> { }
 
     /// <summary>The football context with the licence folder (absolute, so Path.Combine keeps it) and sport given.</summary>
@@ -47,7 +51,7 @@ namespace EldaVo.Tests
         public new string LicenseKeyFolder { get; }
     }
 
-    [Collection("Licensing")]
+    [Collection("SportContextInstance")]
     public class LicenseManagerTests
     {
         const string Customer = "Acme";

@@ -94,13 +94,6 @@ namespace EldaVo.Tests
         }
     }
 
-    /// <summary>
-    /// SportContextInstance.Sport is one value for the whole process, so the tests that set it
-    /// run one after another.
-    /// </summary>
-    [CollectionDefinition("SportContextInstance")]
-    public class SportContextInstanceCollection { }
-
     [Collection("SportContextInstance")]
     public class SportContextTests
     {
