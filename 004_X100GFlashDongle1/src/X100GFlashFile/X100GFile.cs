@@ -47,12 +47,13 @@ namespace X100GFlashFile
             fileHeader.DecodeHeaderInformation(filePathAndName);
             if (fileHeader.FileLength < MinimumFileSize || fileHeader.FileLength > MaximumFileSize)            
                 return false;
-            System.IO.FileStream fs = System.IO.File.OpenRead(filePathAndName);
-
-            // The length must match exactly, so truncated files and files with extra bytes are
-            // both rejected.
-            if (fs.Length != fileHeader.FileLength)
-                return false;
+            using (System.IO.FileStream fs = System.IO.File.OpenRead(filePathAndName))
+            {
+                // The length must match exactly, so truncated files and files with extra bytes are
+                // both rejected.
+                if (fs.Length != fileHeader.FileLength)
+                    return false;
+            }
 
             // Calculate the CRC over the data that follows the CRC.
             uint crc32;
@@ -396,6 +397,7 @@ namespace X100GFlashFile
                 var rawHeaderBytes = new byte[HeaderLength];
                 System.IO.FileStream fs = System.IO.File.OpenRead(filePathAndName);
                 var bytesRead = fs.Read(rawHeaderBytes, 0, HeaderLength);
+                fs.Close();
 
                 if (bytesRead != HeaderLength)
                 {
