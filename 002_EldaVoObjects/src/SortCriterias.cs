@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml.Schema;
@@ -12,59 +11,11 @@ namespace EldaVo.Objects
     /// XML elements, mirroring FilterCriterias for sort rules.
     /// </summary>
     [Serializable]
-    public class SortCriterias : ISortCriterias, IXmlSerializable
+    public class SortCriterias : List<ISortCriteria>, ISortCriterias, IXmlSerializable
     {
-        private List<ISortCriteria> innerList;
-
-        public SortCriterias()
-        {
-            this.innerList = new List<ISortCriteria>();
-        }
-
-        public void Add(ISortCriteria sortCriteria)
-        {
-            this.innerList.Add(sortCriteria);
-        }
-
-        /// <summary>
-        /// Appends the criteria in the order given, after any already held.
-        /// </summary>
-        public void AddRange(IEnumerable<ISortCriteria> sortCriterias)
-        {
-            this.innerList.AddRange(sortCriterias);
-        }
-
-        public void Clear()
-        {
-            this.innerList.Clear();
-        }
-
-        public bool Contains(ISortCriteria sortCriteria)
-        {
-            return this.innerList.Contains(sortCriteria);
-        }
-
-        public void CopyTo(ISortCriteria[] sortCriterias, int index)
-        {
-            this.innerList.CopyTo(sortCriterias, index);
-        }
-
-        public int Count
-        {
-            get
-            {
-                return this.innerList.Count;
-            }
-        }
-
         public bool IsReadOnly
         {
             get { return false; }
-        }
-
-        public bool Remove(ISortCriteria sortCriteria)
-        {
-            return this.innerList.Remove(sortCriteria);
         }
 
         /// <summary>
@@ -74,29 +25,11 @@ namespace EldaVo.Objects
         {
             ISortCriterias sortCrits = new SortCriterias();
 
-            foreach (ISortCriteria sortCrit in this.innerList)
+            foreach (ISortCriteria sortCrit in this)
                 sortCrits.Add((ISortCriteria)sortCrit.Clone());
 
             return sortCrits;
         }
-
-        #region IEnumerable<ISortCriteria> Members
-
-        public IEnumerator<ISortCriteria> GetEnumerator()
-        {
-            return this.innerList.GetEnumerator();
-        }
-
-        #endregion
-
-        #region IEnumerable Members
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return this.innerList.GetEnumerator();
-        }
-
-        #endregion
 
         #region IXmlSerializable Members
 
@@ -130,7 +63,7 @@ namespace EldaVo.Objects
 
                 sortCrit.ReadXml(reader);
 
-                this.innerList.Add(sortCrit);
+                this.Add(sortCrit);
             }
 
             reader.ReadEndElement();
@@ -140,7 +73,7 @@ namespace EldaVo.Objects
         {
             // Every entry must be a SortCriteria, because the loop variable casts each one. An
             // empty list writes nothing.
-            foreach (SortCriteria sortCrit in this.innerList)
+            foreach (SortCriteria sortCrit in this)
             {
                 writer.WriteStartElement(typeof(SortCriteria).Name);
 
