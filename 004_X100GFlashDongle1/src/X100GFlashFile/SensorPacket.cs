@@ -43,12 +43,6 @@ namespace X100GFlashFile
         /// </summary>
         public int[][] Deltas { get; private set; }
 
-        public SensorPacket()
-        {
-            Header = new SensorPacketHeader();
-            Deltas = new int[0][];
-        }
-
         public void Parse(byte[] data, int offset)
         {
             Header = new SensorPacketHeader();
