@@ -19,7 +19,7 @@ namespace EldaVo.Tests
         public static string Write(Action<XmlWriter> write)
         {
             var text = new StringWriter();
-            using (XmlWriter writer = XmlWriter.Create(text))
+            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
             {
                 write(writer);
             }

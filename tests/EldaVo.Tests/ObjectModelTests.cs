@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml;
 using EldaVo.ObjectModel;
 using EldaVo.Objects;
 using Xunit;
@@ -71,20 +70,7 @@ namespace EldaVo.Tests
         public void XmlRoundTripKeepsIdNameAndPropertyValues()
         {
             Sample original = MakeSample();
-            var text = new StringWriter();
-            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
-            {
-                writer.WriteStartElement("Sample");
-                original.WriteXml(writer);
-                writer.WriteEndElement();
-            }
-
-            var read = new Sample();
-            using (XmlReader reader = XmlReader.Create(new StringReader(text.ToString())))
-            {
-                read.ReadXml(reader);
-                Assert.True(reader.EOF || reader.NodeType == XmlNodeType.Whitespace);
-            }
+            Sample read = TestXml.Read(TestXml.Write("Sample", original), new Sample());
             AssertSameValues(original, read);
         }
 
