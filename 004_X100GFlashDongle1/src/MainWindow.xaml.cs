@@ -48,7 +48,7 @@ namespace X100GFlashDongle_1
             }
             if (!new GALDELOR_SSO().isSSOValid(loginWindow.userName, loginWindow.password))
             {
-                MessageBox.Show("No valid licence was found for this user.", "Licensing");
+                MessageBox.Show("Sign-in failed: the user name or password is wrong, the sign-in service cannot be reached, or no valid license was found for this user.", "Licensing");
                 Close();
                 return;
             }
