@@ -72,7 +72,10 @@ namespace X100GFlashDongle_1
                 ballStatusPanel.Children.Add(ballTile);
             }
 
-            viewModeComboBox.ItemsSource = Enum.GetValues(typeof(UserControlMasterSwitchCheckbox.ViewModes));
+            // Battery and Firmware are not offered: the battery level and firmware status come from
+            // the device, whose protocol the code does not hold, so this window feeds them nothing.
+            viewModeComboBox.ItemsSource = Enum.GetValues(typeof(UserControlMasterSwitchCheckbox.ViewModes)).Cast<UserControlMasterSwitchCheckbox.ViewModes>()
+                .Where(viewMode => viewMode != UserControlMasterSwitchCheckbox.ViewModes.Battery && viewMode != UserControlMasterSwitchCheckbox.ViewModes.Firmware).ToList();
             viewModeComboBox.SelectedItem = UserControlMasterSwitchCheckbox.ViewModes.Checkbox;
 
             pollTimer.Tick += new EventHandler(pollTimerTickHandler);
