@@ -3,8 +3,9 @@ using System;
 namespace X100GFlashFile
 {
     /// <summary>
-    /// One packet of a capture file. Layout, in the machine's byte order like the file header
-    /// (little-endian), from the offset given to Parse:
+    /// One packet of a capture file. The layout below is taken from the callers and the sensors'
+    /// names, not from the device, whose packet format the code does not hold. Layout, in the
+    /// machine's byte order like the file header (little-endian), from the offset given to Parse:
     /// <code>
     ///  0  byte    tag (SensorTag)
     ///  1  uint16  length of the whole packet in bytes, these 3 header bytes included
