@@ -112,9 +112,9 @@ namespace EldaVo.LicenseManager
         /// </summary>
         public LicenseActivationForm2(string title, bool allow, LicenseServiceType ltype)
         {
-            Text = title;
             currentLicenseService = ltype;
             InitializeComponent();
+            Text = title;
         }
 
         private void OnChallenge(object sender, EventArgs e)

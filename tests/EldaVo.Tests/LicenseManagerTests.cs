@@ -216,10 +216,17 @@ namespace EldaVo.Tests
             public Control this[string name] { get { return Controls.Find(name, true)[0]; } }
         }
 
+        class ActivationForm2 : LicenseActivationForm2<ApplicationLicenseService>
+        {
+            public ActivationForm2(ApplicationLicenseService service) : base("Test", true, service) { }
+        }
+
         [Fact]
         public void ActivationFormShowsChallengeAndTrialAndAcceptsOnlyNumbers()
         {
             ApplicationLicenseService service = Service(NewFolder());
+            using (var form2 = new ActivationForm2(service))
+                Assert.Equal("Test", form2.Text);
             using (var form = new ActivationForm(service))
             {
                 string challenge = Internal(service, "SessionCode") + ", " + Internal(service, "ComputerId");
