@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using EldaVo.LicenseManager;
 using EldaVo.Objects;
@@ -18,8 +19,10 @@ namespace LicenseExample
     }
 
     /// <summary>
-    /// Opens the activation dialog for football (LicenseActivationForm2 when given any argument)
-    /// and, once it is closed, prints the state of the application licence.
+    /// Opens the activation dialog for football and, once it is closed, prints the state of the
+    /// application licence. Given "file &lt;public-key.xml&gt; &lt;customer-id&gt;", it opens
+    /// LicenseActivationForm2 instead, with the key that licence files are checked with and the
+    /// customer they are issued to (what the program's sign-in service gives).
     /// </summary>
     static class Program
     {
@@ -27,6 +30,11 @@ namespace LicenseExample
         static void Main(string[] args)
         {
             SportContextInstance.Sport = new FootballSportContext();
+            if (args.Length > 0)
+            {
+                LicenseServiceBase.pubKey = File.ReadAllText(args[1]);
+                LicenseServiceBase.customerId = args[2];
+            }
 
             using (Form form = args.Length > 0 ? (Form)new ActivationForm2() : new ActivationForm())
             {
