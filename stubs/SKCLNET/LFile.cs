@@ -1,8 +1,10 @@
 // Stand-in for SKCLNET.LFile, the licence-file component that LicenseServiceBase drives (the vendor
 // library and its licence server are not available). It keeps a small working licence file of its
-// own: plain text, not encrypted, first line the header below, then one "key=value" line each for
-// ExpireMode, ExpireDateSoft, ExpireDateHard (yyyy-MM-dd), LastUsed (UTC, round-trip format),
-// the numeric variables (Var<n>) and the computer-number slots (CP<n>).
+// own: plain text, first line the header below, then one "key=value" line each for ExpireMode,
+// ExpireDateSoft, ExpireDateHard (yyyy-MM-dd), LastUsed (UTC, round-trip format), the numeric
+// variables (Var<n>) and the computer-number slots (CP<n>), and last a "Seal=" line: the HMAC-SHA256
+// (Base64) of the lines before it joined by "\n", keyed by LFPassword. Each write seals the file
+// anew; a file whose seal does not match (edited by hand) does not open.
 // DaysLeft, IsExpired, IsDemo and IsClockTurnedBack come from those values and the clock.
 // Activation codes need the vendor's licence server, so TCode refuses every code.
 
@@ -34,6 +36,9 @@ namespace SKCLNET
         // the expire mode of a licence that never expires
         private const String NeverExpires = "N";
 
+        // the start of the last line of every licence file, the seal of the lines before it
+        private const String SealKey = "Seal=";
+
         #endregion
         #region --- private fields
 
@@ -50,7 +55,7 @@ namespace SKCLNET
         #endregion
         #region --- settings
 
-        /// <summary>The password of the licence file; this plain format does not use it.</summary>
+        /// <summary>The password of the licence file; it keys the seal of the file's text.</summary>
         public String LFPassword { get; set; }
 
         /// <summary>The copy-protection algorithm flags.</summary>
@@ -100,15 +105,11 @@ namespace SKCLNET
 
         /// <summary>
         /// The path of the licence file. Setting it opens the file, creating an empty one when it
-        /// does not exist; <see cref="IsLFOpen"/> tells whether that worked.
+        /// does not exist; <see cref="IsLFOpen"/> tells whether that worked: not when the file's
+        /// seal does not match its text and <see cref="LFPassword"/>.
         /// </summary>
         public String LFName
         {
-            get
-            {
-                return lfName;
-            }
-
             set
             {
                 lfName = value;
@@ -119,16 +120,16 @@ namespace SKCLNET
                 {
                     if (!File.Exists(lfName))
                     {
-                        File.WriteAllText(lfName, Header + Environment.NewLine);
+                        Write();
                     }
 
                     String[] lines = File.ReadAllLines(lfName);
-                    if (lines.Length == 0 || lines[0] != Header)
+                    if (lines.Length < 2 || lines[0] != Header || lines[lines.Length - 1] != SealKey + Seal(lines.Take(lines.Length - 1)))
                     {
                         return;
                     }
 
-                    foreach (String line in lines.Skip(1).Where(l => l.Length > 0))
+                    foreach (String line in lines.Skip(1).Take(lines.Length - 2).Where(l => l.Length > 0))
                     {
                         Int32 split = line.IndexOf('=');
                         if (split < 1)
@@ -220,15 +221,10 @@ namespace SKCLNET
         }
 
         /// <summary>
-        /// The soft expiry date, in <see cref="DateFormat"/>; it is kept and given back.
+        /// The soft expiry date, in <see cref="DateFormat"/>; it is kept.
         /// </summary>
         public String ExpireDateSoft
         {
-            get
-            {
-                return GetDate("ExpireDateSoft");
-            }
-
             set
             {
                 SetDate("ExpireDateSoft", value);
@@ -241,11 +237,6 @@ namespace SKCLNET
         /// </summary>
         public String ExpireDateHard
         {
-            get
-            {
-                return GetDate("ExpireDateHard");
-            }
-
             set
             {
                 SetDate("ExpireDateHard", value);
@@ -375,19 +366,24 @@ namespace SKCLNET
             values[key] = value;
             if (isLFOpen)
             {
-                File.WriteAllLines(lfName, new[] { Header }.Concat(values.Select(pair => pair.Key + "=" + pair.Value)));
+                Write();
             }
         }
 
-        private String GetDate(String key)
+        // writes the values to the file, sealed
+        private void Write()
         {
-            String value;
-            if (!values.TryGetValue(key, out value))
-            {
-                return String.Empty;
-            }
+            String[] lines = new[] { Header }.Concat(values.Select(pair => pair.Key + "=" + pair.Value)).ToArray();
+            File.WriteAllLines(lfName, lines.Concat(new[] { SealKey + Seal(lines) }));
+        }
 
-            return DateTime.ParseExact(value, FileDateFormat, CultureInfo.InvariantCulture).ToString(DateFormat ?? "d", CultureInfo.InvariantCulture);
+        // the HMAC-SHA256 of the lines joined by "\n", keyed by LFPassword, in Base64
+        private String Seal(IEnumerable<String> lines)
+        {
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(LFPassword)))
+            {
+                return Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(String.Join("\n", lines))));
+            }
         }
 
         private void SetDate(String key, String value)

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using EldaVo.LicenseManager;
 using EldaVo.Objects;
+using SKCLNET;
 using Xunit;
 
 namespace EldaVo.Tests
@@ -78,10 +79,11 @@ namespace EldaVo.Tests
             return ApplicationLicenseService.GetInstanceForSport(SportContextInstance.Sport);
         }
 
-        static void SetInLicenceFile(string folder, string key, string value)
+        /// <summary>Sets a value in the service's licence file through the stand-in, which seals the file anew.</summary>
+        static void SetInLicenceFile(LicenseServiceBase service, string key, string value)
         {
-            string path = Path.Combine(folder, "EldaVo2.lf");
-            File.WriteAllLines(path, File.ReadAllLines(path).Where(l => !l.StartsWith(key + "=")).Concat(new[] { key + "=" + value }));
+            using (var file = (LFile)typeof(LicenseServiceBase).GetMethod("OpenLicenseFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(service, null))
+                typeof(LFile).GetMethod("Set", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(file, new object[] { key, value });
         }
 
         static object Internal(LicenseServiceBase service, string name) =>
@@ -102,14 +104,17 @@ namespace EldaVo.Tests
         [Fact]
         public void ExpiredTrialLicensesNothingUntilResetAllLicensing()
         {
-            string folder = NewFolder();
-            Service(folder);
-            SetInLicenceFile(folder, "ExpireDateHard", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
+            string folder = NewFolder(), file = Path.Combine(folder, "EldaVo2.lf"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            SetInLicenceFile(Service(folder), "ExpireDateHard", yesterday);
 
             ApplicationLicenseService expired = Service(folder);
             Assert.False(expired.InDemoMode);
             Assert.Equal(0, expired.DemoDaysRemaining);
             Assert.Equal(ApplicationLicenseService.LicensedApplicationTypes.None, expired.LicensedApplications);
+
+            // edited by hand, the file's seal no longer matches: it does not open
+            File.WriteAllText(file, File.ReadAllText(file).Replace("ExpireDateHard=" + yesterday, "ExpireDateHard=" + DateTime.Today.AddDays(400).ToString("yyyy-MM-dd")));
+            Assert.Throws<InvalidOperationException>(() => Service(folder));
 
             expired.ResetAllLicensing();
             Assert.True(expired.InDemoMode);
@@ -122,7 +127,7 @@ namespace EldaVo.Tests
         {
             string folder = NewFolder();
             Assert.False(Service(folder).ClockTurnedBack);
-            SetInLicenceFile(folder, "LastUsed", DateTime.UtcNow.AddDays(1).ToString("o"));
+            SetInLicenceFile(Service(folder), "LastUsed", DateTime.UtcNow.AddDays(1).ToString("o"));
             Assert.True(Service(folder).ClockTurnedBack);
         }
 
