@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
@@ -123,6 +124,41 @@ namespace EldaVo.Tests
         [Fact]
         public void SignInFailsWhenServicesUnreachableAndNothingCached()
         {
+            string console;
+            Assert.False(SignInWith("password", out console));
+            Assert.Contains("Could not reach SSO Services", console);
+        }
+
+        [Fact]
+        public void SignInAgainstStandInCachesCredentialsButFindsNoLicense()
+        {
+            string credentials = Path.Combine(dir, "ThunderWelneria.crd"), console;
+            var services = Process.Start(new ProcessStartInfo("mono", "SSOServices.exe user:password")
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            try
+            {
+                Assert.StartsWith("Listening", services.StandardOutput.ReadLine());
+                Assert.False(SignInWith("wrong", out console));
+                Assert.False(File.Exists(credentials));
+                Assert.False(SignInWith("password", out console));
+                Assert.Contains("Could not find valid ThunderWelneria site license", console);
+                Assert.True(File.Exists(credentials));
+            }
+            finally
+            {
+                services.Kill();
+                services.WaitForExit();
+            }
+        }
+
+        // Signs "user" in with the given password in a domain whose configuration is the program's
+        // own .exe.config, with ApplicationData in dir; gives what it wrote to the console.
+        bool SignInWith(string password, out string console)
+        {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             AppDomain domain = AppDomain.CreateDomain("sso", null, new AppDomainSetup
             {
@@ -132,9 +168,10 @@ namespace EldaVo.Tests
             try
             {
                 domain.SetData("dir", dir);
+                domain.SetData("password", password);
                 domain.DoCallBack(SignIn);
-                Assert.False((bool)domain.GetData("valid"));
-                Assert.Contains("Could not reach SSO Services", (string)domain.GetData("console"));
+                console = (string)domain.GetData("console");
+                return (bool)domain.GetData("valid");
             }
             finally
             {
@@ -165,12 +202,12 @@ namespace EldaVo.Tests
                 }
             var console = new StringWriter();
             Console.SetOut(console);
-            // ApplicationData (XDG_CONFIG_HOME under Mono) is read once, by the constructor.
+            // ApplicationData (XDG_CONFIG_HOME under Mono) holds the .crd cache and the key pair
+            // that ProtectedData makes.
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", (string)domain.GetData("dir"));
-            var sso = new GALDELOR_SSO();
+            domain.SetData("valid", new GALDELOR_SSO().isSSOValid("user", (string)domain.GetData("password")));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-            domain.SetData("valid", sso.isSSOValid("user", "password"));
             domain.SetData("console", console.ToString());
         }
 
