@@ -131,9 +131,9 @@ namespace EldaVo.Objects
 
         protected virtual void OnDeserializeXml( XmlReader reader )
         {
-            // Consumes sibling elements until the reader leaves element content, so each child
-            // must be a serialized property.
-            while( reader.NodeType == XmlNodeType.Element )
+            // Consumes the elements inside the object's element, so each child must be a
+            // serialized property.
+            while( reader.NodeType == XmlNodeType.Element && IsInsideXmlElement(reader) )
             {
                 string propertyName;
 

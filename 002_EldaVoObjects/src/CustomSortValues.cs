@@ -72,8 +72,7 @@ namespace EldaVo.Objects
 		#region IEnumerable<ICustomSortValue> Members
 
 		/// <summary>
-		/// Returns a plain List&lt;ICustomSortValue&gt;, not a CustomSortValues. Every item must
-		/// implement ICloneable or the cast throws InvalidCastException.
+		/// Returns a plain List&lt;ICustomSortValue&gt; of copies, not a CustomSortValues.
 		/// </summary>
 		public object Clone()
 		{
@@ -81,7 +80,7 @@ namespace EldaVo.Objects
 
 			foreach (ICustomSortValue customSortValue in this.innerList)
 			{
-				clonedList.Add((ICustomSortValue)((ICloneable)customSortValue).Clone());
+				clonedList.Add((ICustomSortValue)customSortValue.Clone());
 			}
 
 			return clonedList;

@@ -90,13 +90,21 @@ namespace EldaVo.Objects
 				this.users.Clear();
 				if (reader.IsStartElement("Users"))
 				{
-					reader.ReadStartElement("Users");
-
-					while (reader.IsStartElement(typeof (UserReference).Name))
+					if (reader.IsEmptyElement)
 					{
-						IUserReference user = new UserReference();
-						user.ReadXml(reader);
-						this.users.Add(user);
+						reader.Read();
+					}
+					else
+					{
+						reader.ReadStartElement("Users");
+
+						while (reader.IsStartElement(typeof (UserReference).Name))
+						{
+							IUserReference user = new UserReference();
+							user.ReadXml(reader);
+							this.users.Add(user);
+						}
+						reader.ReadEndElement();
 					}
 				}
 

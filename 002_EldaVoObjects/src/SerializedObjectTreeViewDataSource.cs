@@ -93,9 +93,7 @@ namespace EldaVo.Objects
 				{
 					writer.WriteStartElement( this.itemName );
 					item.WriteXml( writer );
-					// Always a full end tag: an empty item element would make the item's reader
-					// take the next item's element for one of its values.
-					writer.WriteFullEndElement();
+					writer.WriteEndElement();
 				}
 
 				writer.WriteEndElement();

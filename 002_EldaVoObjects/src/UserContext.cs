@@ -10,7 +10,7 @@ namespace EldaVo.Objects
 
 		private static readonly UserContext instance = new UserContext();
 
-		private static UserContext Instance
+		public static UserContext Instance
 		{
 			get { return instance; }
 		}

@@ -230,7 +230,7 @@ namespace EldaVo.Objects
 
 		public string DefaultHeadingsGroupsSettingsXML
 		{
-			get { return this.defaultHeadingsGroupsSettings.AsXml;}
+			get { return ((DefaultHeadingsGroups)this.DefaultHeadingsGroupsSettings).AsXml;}
 				 
 		}
 
@@ -262,7 +262,7 @@ namespace EldaVo.Objects
 
 		public string DefaultOverlayTemplatesSettingsXML
 		{
-			get { return this.defaultOverlayTemplatesSettings.AsXml; }
+			get { return ((DefaultOverlayTemplates)this.DefaultOverlayTemplatesSettings).AsXml; }
 
 		}
 

@@ -81,6 +81,8 @@ namespace EldaVo.Tests
             Assert.Equal("All Star", converter.ConvertTo(GameType.AllStar, typeof(string)));
             Assert.Equal(GameType.AllStar, converter.ConvertFrom("All Star"));
             Assert.Contains("Regular Season", converter.GetStandardValues().Cast<string>());
+            TypeConverter categoryConverter = TypeDescriptor.GetProperties(readEditorInfo)["Category"].Converter;
+            Assert.Equal(@"C:\data\x" + "\r\n", categoryConverter.ConvertFrom(@"C:\data\\x\r\n"));
 
             var readLegacyInfo = ((LegacyConverterFieldAttribute)read.GetAttribute(typeof(LegacyConverterFieldAttribute))).Value;
             Assert.Equal(legacyInfo, readLegacyInfo);

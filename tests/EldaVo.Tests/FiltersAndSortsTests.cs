@@ -102,7 +102,8 @@ namespace EldaVo.Tests
         public void SortGroupStatementsFollowTheirCriteriaAndDirections()
         {
             var formation = new ObjectReference("Play.Formation", "Formation");
-            var runFirst = new CustomSort(new ItemKey(Guid.NewGuid()), "Run first", formation, new CustomSortValues());
+            var values = new CustomSortValues(new[] { "", "Pass", "Run" }.Select(v => (ICustomSortValue)new CustomSortValue(new ItemKey(Guid.NewGuid()), v)).ToList());
+            var runFirst = new CustomSort(new ItemKey(Guid.NewGuid()), "Run first", formation, values);
             var group = new SortGroup(new ItemKey(Guid.NewGuid()), "Tendencies", null);
             group.AddRange(new ISortCriteria[]
             {
@@ -113,6 +114,13 @@ namespace EldaVo.Tests
 
             Assert.Equal(new[] { "Team sorted Alpha Asc", "Down sorted Freq Desc", "Custom Sort Run first for Formation" },
                 group.Select(c => ((Sort)c.ObjReference).SortStatement()));
+
+            CustomSort read = TestXml.Read(TestXml.Write("CustomSort", runFirst), new CustomSort(new ItemKey(Guid.Empty), "read"));
+            foreach (IEnumerable<ICustomSortValue> copy in new[] { (IEnumerable<ICustomSortValue>)values.Clone(), read.CustomSortValues })
+            {
+                // An empty sort value is not written, so it reads back as null.
+                Assert.Equal(new[] { "", "Pass", "Run" }, copy.Select(v => v.SortValue ?? ""));
+            }
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Serialization;
 using EldaVo.Logging;
 using EldaVo.ObjectModel;
@@ -103,11 +102,29 @@ namespace EldaVo.Tests
         }
 
         [Fact]
+        public void UsersAndGroupsAreWrittenAndReadBackWithEachOther()
+        {
+            var coach = new UserReference("coach1", "Ann", "Smith", Role.User);
+            var offense = new Group(Guid.NewGuid(), "Offense");
+            coach.DefaultHeadingsGroupsSettings.SetHeadingGroupForUserGroup(offense.Id, Guid.NewGuid());
+
+            var user = new UserWithGroups(coach, new IGroupReference[] { offense, new Group(Guid.NewGuid(), "Defense") });
+            IUserWithGroups read = TestXml.Read(TestXml.Write("UserWithGroups", user), new UserWithGroups());
+            Assert.Equal(new[] { "Offense", "Defense" }, read.Groups.Select(g => g.Name));
+            Assert.Equal(coach.DefaultHeadingsGroupsSettingsXML, read.InternalUser.DefaultHeadingsGroupsSettingsXML);
+            Assert.Equal(coach.DefaultOverlayTemplatesSettingsXML, read.InternalUser.DefaultOverlayTemplatesSettingsXML);
+
+            var serializer = new XmlSerializer(typeof(List<GroupWithUsers>));
+            var text = new StringWriter();
+            serializer.Serialize(text, new List<GroupWithUsers> { new GroupWithUsers("Offense", new[] { coach }), new GroupWithUsers("Defense") });
+            var groups = (List<GroupWithUsers>)serializer.Deserialize(new StringReader(text.ToString()));
+            Assert.Equal(new[] { "Offense: coach1", "Defense: " }, groups.Select(g => g.InternalGroup.Name + ": " + string.Join(",", g.Users.Select(u => u.UserId))));
+        }
+
+        [Fact]
         public void GroupSwitchIsVetoedByAListener()
         {
-            // UserContext keeps its one instance in a private static property and offers no other
-            // way to reach it.
-            var context = (UserContext)typeof(UserContext).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            UserContext context = UserContext.Instance;
             var offense = new Group(Guid.NewGuid(), "Offense");
             var defense = new Group(Guid.NewGuid(), "Defense");
             var changed = new List<IGroupReference>();

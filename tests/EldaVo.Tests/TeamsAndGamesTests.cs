@@ -67,13 +67,16 @@ namespace EldaVo.Tests
             plan.ActiveGameSegmentCollection.Add(new GameSegment(Guid.NewGuid(), (Guid)game.Id, "Drive 2", (Guid)owls.Id, (Guid)hawks.Id, false));
             plan.ActiveGameSegmentCollection.Add(new GameSegment(Guid.NewGuid(), (Guid)game.Id, "Kickoff", (Guid)hawks.Id, (Guid)owls.Id, true));
 
-            IList<GameSegment> segments = new GamePlanObject(plan).GameSegments[new Group((Guid)offense.Id, "Offense")];
             string day = date.ToString("MM/dd/yy");
-            Assert.Equal(new[] { "HAW OFF vs Owls " + day, "HAW DEF vs Owls " + day, "HAW ST vs Owls " + day },
-                segments.Select(s => s.GetDisplayNameBasedOnScoutedTeam(game, game.ScoutedTeam)));
-            Assert.Equal("Owls DEF @ HAW " + day, segments[0].GetDisplayNameBasedOnScoutedTeam(game, owls));
-            // A team not in the game is shown from the home team's side.
-            Assert.Equal("HAW OFF vs Owls " + day, segments[0].GetDisplayNameBasedOnScoutedTeam(game, Team("Eagles", "EAG", null)));
+            foreach (GamePlanObject copy in new[] { new GamePlanObject(plan), TestXml.Read(TestXml.Write(plan.SerializeReference), new GamePlanObject("read")) })
+            {
+                IList<GameSegment> segments = copy.GameSegments[new Group((Guid)offense.Id, "Offense")];
+                Assert.Equal(new[] { "HAW OFF vs Owls " + day, "HAW DEF vs Owls " + day, "HAW ST vs Owls " + day },
+                    segments.Select(s => s.GetDisplayNameBasedOnScoutedTeam(game, game.ScoutedTeam)));
+                Assert.Equal("Owls DEF @ HAW " + day, segments[0].GetDisplayNameBasedOnScoutedTeam(game, owls));
+                // A team not in the game is shown from the home team's side.
+                Assert.Equal("HAW OFF vs Owls " + day, segments[0].GetDisplayNameBasedOnScoutedTeam(game, Team("Eagles", "EAG", null)));
+            }
         }
 
         [Fact]

@@ -17,7 +17,8 @@ namespace EldaVo.ObjectModel
         private string name;
 
         /// <summary>
-        /// Depth of the element ReadXml opened, or -1 when it was empty, for ReadPastEndElement.
+        /// Depth of the element ReadXml opened, or -1 when it was empty, for IsInsideXmlElement and
+        /// ReadPastEndElement.
         /// </summary>
         [NonSerialized]
         private int xmlDepth;
@@ -105,6 +106,7 @@ namespace EldaVo.ObjectModel
 
         /// <summary>
         /// Reads the key and name and enters the element, leaving the reader on its first child.
+        /// An empty element ends its read here, leaving the reader on what follows it.
         /// </summary>
         public virtual void ReadXml(XmlReader reader)
         {
@@ -120,6 +122,14 @@ namespace EldaVo.ObjectModel
         {
             writer.WriteAttributeString("Id", id.ToString());
             writer.WriteAttributeString("Name", name);
+        }
+
+        /// <summary>
+        /// Whether the reader is inside the element ReadXml entered; never so for an empty element.
+        /// </summary>
+        protected bool IsInsideXmlElement(XmlReader reader)
+        {
+            return xmlDepth >= 0 && reader.Depth > xmlDepth;
         }
 
         /// <summary>

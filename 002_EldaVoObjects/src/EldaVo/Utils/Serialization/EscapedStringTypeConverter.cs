@@ -14,7 +14,7 @@ namespace EldaVo.Utils.Serialization
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
             string text = value as string;
-            return text == null ? base.ConvertFrom(context, culture, value) : Regex.Unescape(text);
+            return text == null ? base.ConvertFrom(context, culture, value) : Regex.Replace(text, @"\\[\\rnt]", m => Regex.Unescape(m.Value));
         }
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)

@@ -12,6 +12,7 @@ namespace EldaVo.Utils.Serialization
     /// <code>
     /// &lt;name Type="assembly-qualified type"&gt;text&lt;/name&gt;   primitives, Guid, DateTime, decimal, enums
     /// &lt;name Type="..."&gt;&lt;Item Type="..."&gt;..&lt;/Item&gt;..&lt;/name&gt;   lists such as List&lt;string&gt;
+    /// &lt;name Type="..."&gt;&lt;Key Type="..."&gt;..&lt;/Key&gt;&lt;Value Type="..."&gt;..&lt;/Value&gt;..&lt;/name&gt;   dictionaries
     /// &lt;name Type="..."&gt;&lt;TypeName&gt;..&lt;/TypeName&gt;&lt;/name&gt;   IXmlSerializable objects, inside an element named after their type
     /// &lt;name /&gt;   null
     /// </code>
@@ -20,6 +21,8 @@ namespace EldaVo.Utils.Serialization
     {
         private const string TypeAttribute = "Type";
         private const string ItemElement = "Item";
+        private const string KeyElement = "Key";
+        private const string ValueElement = "Value";
 
         public static void XmlSerialize(XmlWriter writer, string name, object value)
         {
@@ -43,6 +46,14 @@ namespace EldaVo.Utils.Serialization
                     foreach (object item in (IList)value)
                     {
                         XmlSerialize(writer, ItemElement, item);
+                    }
+                }
+                else if (value is IDictionary)
+                {
+                    foreach (DictionaryEntry entry in (IDictionary)value)
+                    {
+                        XmlSerialize(writer, KeyElement, entry.Key);
+                        XmlSerialize(writer, ValueElement, entry.Value);
                     }
                 }
                 else
@@ -101,17 +112,24 @@ namespace EldaVo.Utils.Serialization
                 }
                 reader.ReadEndElement();
             }
-            else if (typeof(IList).IsAssignableFrom(type))
+            else if (typeof(IList).IsAssignableFrom(type) || typeof(IDictionary).IsAssignableFrom(type))
             {
-                IList list = (IList)Activator.CreateInstance(type);
+                value = Activator.CreateInstance(type);
                 reader.ReadStartElement();
                 reader.MoveToContent();
                 while (reader.NodeType == XmlNodeType.Element)
                 {
-                    list.Add(Deserialize(reader));
+                    if (value is IList)
+                    {
+                        ((IList)value).Add(Deserialize(reader));
+                    }
+                    else
+                    {
+                        // A key element and then its value element
+                        ((IDictionary)value).Add(Deserialize(reader), Deserialize(reader));
+                    }
                 }
                 reader.ReadEndElement();
-                value = list;
             }
             else
             {
