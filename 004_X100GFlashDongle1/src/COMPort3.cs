@@ -133,10 +133,11 @@ namespace X100GFlashDongle_1
                     try
                     {
                         // Opening and closing at once tests whether the port is free. A port held
-                        // by another program throws and is left out of the list.
-                        sPort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, 8, StopBits.One);
-                        sPort.Open();
-                        sPort.Close();
+                        // by another program throws and is left out of the list. The probe is a
+                        // port of its own, so a port that OpenSerialPort opened stays in sPort.
+                        SerialPort probePort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, 8, StopBits.One);
+                        probePort.Open();
+                        probePort.Close();
 
                         ftdiPorts.Add(comPortNum);
 
@@ -197,9 +198,16 @@ namespace X100GFlashDongle_1
         //------------------------------------------------------------
         public static async void writeSerialData(byte[] dataToWrite)
         {
-            // async void: the caller gets no task, so it can neither wait for the write to finish
-            // nor catch its exception.
-            await sPort.BaseStream.WriteAsync(dataToWrite, 0, dataToWrite.Length);
+            // async void: the caller gets no task, so it cannot wait for the write to finish. A
+            // failed write (port closed, device removed) is noted here, not thrown to the UI.
+            try
+            {
+                await sPort.BaseStream.WriteAsync(dataToWrite, 0, dataToWrite.Length);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Note: writing to the serial port failed: " + ex.Message);
+            }
         }
         //------------------------------------------------------------
         //  readSerialDataOrTimeOut()

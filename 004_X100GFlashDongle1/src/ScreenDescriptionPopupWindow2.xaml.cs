@@ -29,8 +29,8 @@ namespace X100GFlashDongle_1
         SolidColorBrush linkTextForegroundColorBrush = new SolidColorBrush(Color.FromRgb(0xD1, 0x20, 0x30));
 
         /// <summary>
-        /// A non-empty message is split on '\n'. Part 0 becomes the prefix line and part 1 the path
-        /// shown as a link. Any further parts are ignored.
+        /// A non-empty message is split on '\n'. Part 0 becomes the prefix line and part 1 (empty
+        /// when there is none) the path shown as a link. Any further parts are ignored.
         /// </summary>
         public ScreenDescriptionPopupWindow2(int autoCloseDelaySeconds, Boolean isAnimated, string message, Boolean hasButton)
         {
@@ -53,7 +53,7 @@ namespace X100GFlashDongle_1
             else
             {
                 String[] tokenizedMessage = message.Split('\n');
-                exportedFilePath = tokenizedMessage[1];
+                exportedFilePath = (tokenizedMessage.Length > 1) ? tokenizedMessage[1] : "";
 
                 Run prefixTextRun = new Run(tokenizedMessage[0] + "\n");
                 prefixTextRun.Foreground = prefixTextForegroundColorBrush;
@@ -96,6 +96,7 @@ namespace X100GFlashDongle_1
         private void Window_Closing(object sender, CancelEventArgs e)
         {
             autoCloseTimer.Stop();
+            animationTimer.Stop();
             this.DialogResult = true;
         }
 

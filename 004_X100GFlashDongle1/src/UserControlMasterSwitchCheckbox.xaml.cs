@@ -92,9 +92,10 @@ namespace X100GFlashDongle_1
 
             if (ViewModes.Firmware == value)
             {
-                // Only the stored value and image are reset here. firmwareCanvas.IsEnabled keeps
-                // whatever setUpdateAllValue last set.
+                // The stored value, the image and firmwareCanvas are reset to Deselected, so no
+                // OnMasterButtonClick can be raised until setUpdateAllValue(Selected).
                 updateAllValue = UpdateAllValues.Deselected;
+                firmwareCanvas.IsEnabled = false;
                 // A new BitmapImage is created on every call. The relative URI is resolved against
                 // the control's base URI, so the image files must sit where that resolution finds
                 // them.
@@ -146,8 +147,9 @@ namespace X100GFlashDongle_1
                 checkBox.Visibility = Visibility.Hidden;
                 allLabel.Visibility = Visibility.Visible;
 
-                // The middle position is painted. switchValue is left as it was, so the next left
-                // or right click acts on that stored value.
+                // The middle position is painted and stored, so the next left or right click moves
+                // the switch that way.
+                switchValue = SwitchValues.Middle;
                 slideSwitchBackground.Fill = darkerGrayColorBrush;
                 slideSwitchHandleLeft.Opacity = 0;
                 slideSwitchHandleMiddle.Opacity = 1;
@@ -163,8 +165,9 @@ namespace X100GFlashDongle_1
                 checkBox.Visibility = Visibility.Visible;
                 allLabel.Visibility = Visibility.Visible;
 
-                // Clears the box without raising Click, so no uncheck event reaches the rows.
-                checkBox.IsChecked = false;
+                // Clears the box, its colours and checkboxValue without raising Click, so no
+                // uncheck event reaches the rows.
+                setCheckboxValue(CheckboxValues.Unchecked);
             }
         }
 
@@ -240,8 +243,8 @@ namespace X100GFlashDongle_1
         }
 
         /// <summary>
-        /// Starts at Left. Until setSwitchValue is called, the first left click is read as a click
-        /// on an already-Left switch and flips to Right.
+        /// Starts at Left. Until setSwitchValue or setViewMode(Switch) is called, the first left
+        /// click is read as a click on an already-Left switch and flips to Right.
         /// </summary>
         private SwitchValues switchValue = SwitchValues.Left;
 

@@ -96,7 +96,7 @@ namespace EldaVo.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
 
-            Assert.Equal(new[]
+            var lines = new[]
             {
                 "Capture Date,January 2 2001,",
                 "Capture Time,01:04:05 PM",
@@ -109,7 +109,20 @@ namespace EldaVo.Tests
                 "0.001,100,-100,1024,,0.0025,7,8,9,,",
                 "0.002,101,-101,1024,,,,,,,",
                 "0.004,-5,0,3,,,,,,,",
-            }, File.ReadAllLines(output));
+            };
+            Assert.Equal(lines, File.ReadAllLines(output));
+
+            // A decimal-comma culture names the month in its own words but keeps the numbers.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                X100GFile.ConvertToCsv(input, output);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(lines.Skip(2), File.ReadAllLines(output).Skip(2));
 
             var table = X100GFile.ConvertTo2DList(input);
             var expected = new[]
@@ -209,6 +222,20 @@ namespace EldaVo.Tests
             domain.SetData("valid", new GALDELOR_SSO().isSSOValid("user", (string)domain.GetData("password")));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
             domain.SetData("console", console.ToString());
+        }
+
+        [Fact]
+        public void WriteToClosedPortIsNotedNotThrown()
+        {
+            // The port cannot open here, so each class is left holding a closed one. An exception
+            // thrown from the async void write reaches xunit's context and fails the test.
+            foreach (var port in new[] { Tuple.Create<Action<string>, Action<byte[]>>(COMPort.OpenSerialPort, COMPort.writeSerialData),
+                Tuple.Create<Action<string>, Action<byte[]>>(COMPort2.OpenSerialPort, COMPort2.writeSerialData),
+                Tuple.Create<Action<string>, Action<byte[]>>(COMPort3.OpenSerialPort, COMPort3.writeSerialData) })
+            {
+                Assert.ThrowsAny<Exception>(() => port.Item1(Path.Combine(dir, "ttyS9")));
+                port.Item2(new byte[] { 1 });
+            }
         }
 
         [DllImport("libc", SetLastError = true)]

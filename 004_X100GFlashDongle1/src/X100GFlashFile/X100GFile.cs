@@ -276,8 +276,9 @@ namespace X100GFlashFile
             outputFile32.WriteLine();
 
             outputFile32.Write("Capture Duration (seconds),");
-            // Example: a stored duration of 1500 ms prints "1.50".
-            outputFile32.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00"));
+            // Example: a stored duration of 1500 ms prints "1.50". Numbers are written with the
+            // invariant culture, so a decimal comma never splits a CSV cell.
+            outputFile32.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
             outputFile32.WriteLine();
 
             outputFile32.Write("Football Serial,");
@@ -319,11 +320,11 @@ namespace X100GFlashFile
                 {
                     if (i < sensor.SensorReadings.Count)
                     {
-                        outputFile32.Write(sensor.SensorReadings[i].TimeStamp);
+                        outputFile32.Write(sensor.SensorReadings[i].TimeStamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         outputFile32.Write(",");
                         foreach (var data in sensor.GetDataAtIndex(i))
                         {
-                            outputFile32.Write(data);
+                            outputFile32.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             outputFile32.Write(",");
                         }
                         outputFile32.Write(",");
