@@ -33,8 +33,7 @@ namespace EldaVo.Objects
 
         protected BaseReference( )
         {
-            // Every constructor creates its own set, so copies made through the copy constructor
-            // start empty and do not share values with the source.
+            // Every constructor creates its own set, so instances never share one.
             properties = CreatePropertySet();
         }
 
@@ -56,7 +55,12 @@ namespace EldaVo.Objects
         protected BaseReference( BaseReference other )
             : base(other)
         {
+            // The copy gets its own set holding the source's values.
             properties = CreatePropertySet();
+            foreach( object key in other.Properties.Keys )
+            {
+                properties[key] = other.Properties[key];
+            }
         }
 
         /// <summary>

@@ -180,14 +180,12 @@ namespace EldaVo.Objects
             }
             
             /// <summary>
-            /// Just here to remove invalid warnings from FxCop
+            /// Built from both bounds, so ranges that Equals finds equal hash alike.
             /// </summary>
             /// <returns></returns>
             public override int GetHashCode()
             {
-                // The hash comes from object identity, so equal ranges can still have different
-                // hashes.
-                return base.GetHashCode();
+                return this.MinValue.GetHashCode() ^ this.MaxValue.GetHashCode();
             }
             #endregion
         }

@@ -4,6 +4,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
+using System.Linq;
 using EldaVo.ObjectModel;
 using EldaVo.Utils.Serialization;
 using System.ComponentModel;
@@ -42,10 +43,10 @@ namespace EldaVo.Objects
                 throw new ArgumentNullException("other");
             }
             
-            // The new list is replaced straight away. The copy ends up sharing the same list
-            // instance as the source, so changes to either one show in both.
+            // The copy gets its own list holding the source's strings, so changes to either one
+            // stay in that one.
             this.valueList = new List<string>();
-            this.valueList = other.valueList;
+            this.valueList.AddRange(other.valueList);
         }
 
 
@@ -143,9 +144,10 @@ namespace EldaVo.Objects
                 return false;
             }
             
-            // This compares list references, not contents. Two separate lists with the same
-            // strings are not equal.
-            if (this.valueList != valueObj.valueList)
+            // Lists are compared by their strings in order, so two separate lists with the same
+            // strings are equal.
+            if (this.valueList != valueObj.valueList &&
+                (this.valueList == null || valueObj.valueList == null || !this.valueList.SequenceEqual(valueObj.valueList)))
             {
                 return false;
             }
@@ -154,14 +156,20 @@ namespace EldaVo.Objects
         }
         
         /// <summary>
-        /// Just here to remove invalid warnings from FxCop
+        /// Built from the strings, so objects that Equals finds equal hash alike.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Hash codes are based on identity. This agrees with the reference comparison in
-            // Equals.
-            return base.GetHashCode();
+            int hash = 0;
+            if (this.valueList != null)
+            {
+                foreach (string value in this.valueList)
+                {
+                    hash = unchecked(hash * 31 + (value == null ? 0 : value.GetHashCode()));
+                }
+            }
+            return hash;
         }
         
         #endregion

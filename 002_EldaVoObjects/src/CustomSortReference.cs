@@ -62,7 +62,7 @@ namespace EldaVo.Objects
         // string must stay identical in getter and setter.
         if ( Properties[ "CustomSort.PlayField" ] == null )
           Properties[ "CustomSort.PlayField" ] = new ObjectReference();
-        return Properties[ "CustomSort.PlayField" ] as ObjectReference;
+        return Properties[ "CustomSort.PlayField" ] as IObjectReference;
       }
       set
       {

@@ -127,14 +127,14 @@ namespace EldaVo.Objects
 		}
 
 		/// <summary>
-		/// Only the primitive numeric type codes count as numeric; Char, Boolean and DateTime do
-		/// not.
+		/// Only the primitive numeric type codes count as numeric; Char, Boolean, DateTime and
+		/// enums do not.
 		/// </summary>
 		protected static bool IsNumeric(Type baseType)
 		{
-			// Type.GetTypeCode on an enum returns the code of its underlying type, so an enum
-			// counts as numeric here.
-			TypeCode typeCode = Type.GetTypeCode(baseType);
+			// Type.GetTypeCode on an enum returns the code of its underlying type, so an enum is
+			// given Object here and does not count as numeric.
+			TypeCode typeCode = baseType.IsEnum ? TypeCode.Object : Type.GetTypeCode(baseType);
 			bool isNumeric = false;
 
 			switch (typeCode)
@@ -167,9 +167,8 @@ namespace EldaVo.Objects
 		/// <returns>An EditorType enumeration value that is translated for the specified base type.</returns>
 		public virtual EditorTypeFieldAttribute.EditorType GetEditorType()
 		{
-			// The order of checks matters: numeric is tested before IsEnum, and since enums count
-			// as numeric they get AutoCompleteText and the DropDownList branch is never reached
-			// for them.
+			// The order of checks matters: numeric is tested before IsEnum, so IsNumeric must not
+			// count enums, which get the DropDownList.
 			if (BaseType == typeof(bool))
 				return EditorTypeFieldAttribute.EditorType.CheckBox;
 			if (BaseType == typeof(string) || IsNumeric(BaseType))

@@ -125,7 +125,7 @@ namespace EldaVo.Objects
             object objRef = null;
             FilterCriteria filterCrit = null;
 
-            switch (this.FilterCriteriaType.FullName)
+            switch (this.FilterCriteriaType?.FullName)
             {
                 case "EldaVo.Objects.SubFilter":
                     objRef = ((SubFilter)this.ObjReference).Clone();

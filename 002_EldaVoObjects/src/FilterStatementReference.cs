@@ -33,13 +33,13 @@ namespace EldaVo.Objects
         {
             get
             {
-                // The first read stores an empty ObjectReference; a value of another
-                // IObjectReference type reads back as null.
+                // The first read stores an empty ObjectReference; any IObjectReference set reads
+                // back as itself.
                 if (!Properties.ContainsKey("FilterStatement.PlayField"))
                 {
                     Properties["FilterStatement.PlayField"] = new ObjectReference();
                 }
-                return (Properties["FilterStatement.PlayField"] as ObjectReference);
+                return (Properties["FilterStatement.PlayField"] as IObjectReference);
             }
             set
             {

@@ -210,9 +210,10 @@ namespace EldaVo.Objects
 
             public override int GetHashCode()
             {
-                // Hash codes are based on identity. Two infos that Equals considers equal can hash
-                // differently, so hashed lookups by value will miss.
-                return base.GetHashCode();
+                // Built from the same values as Equals, the field name without regard to case, so
+                // infos that Equals finds equal hash alike.
+                return (this.LegacyField == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.LegacyField)) ^
+                       (this.TypeConverter == null ? 0 : this.TypeConverter.GetHashCode());
             }
 
             public override string ToString()

@@ -276,12 +276,17 @@ namespace EldaVo.Objects
             return true;
         }
         /// <summary>
-        /// Just here to remove invalid warnings from FxCop
+        /// Built from the six fields Equals compares, so infos that Equals finds equal hash alike.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = this.DisplayIndex;
+            foreach (object value in new object[] { this.Category, this.Description, this.DisplayName, this.TypeEditor, this.TypeConverter })
+            {
+                hash = unchecked(hash * 31 + (value == null ? 0 : value.GetHashCode()));
+            }
+            return hash;
         }
         #endregion
     }

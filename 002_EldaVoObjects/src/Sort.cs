@@ -97,7 +97,7 @@ namespace EldaVo.Objects
                 {
                     this.Properties["Sort.PlayField"] = new ObjectReference();
                 }
-                return (Properties["Sort.PlayField"] as ObjectReference);
+                return (Properties["Sort.PlayField"] as IObjectReference);
             }
             set
             {

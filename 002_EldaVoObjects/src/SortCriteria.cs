@@ -105,7 +105,7 @@ namespace EldaVo.Objects
             object objRef = null;
             SortCriteria sortCrit = null;
 
-            switch (this.SortCriteriaType.FullName)
+            switch (this.SortCriteriaType?.FullName)
             {
                 case "EldaVo.Objects.SortGroup":
                     objRef = ((SortGroup)this.ObjReference).Clone();

@@ -132,8 +132,8 @@ namespace EldaVo.Objects
         public object Clone()
         {
             ISortGroup sg = (SortGroup)MemberwiseClone();
-            // The new group gets the same id and name and is handed the list this group holds.
-            return new SortGroup(sg.Id, sg.Name, sg.SortCriteriaList);
+            // The new group gets the same id and name and a clone of the list this group holds.
+            return new SortGroup(sg.Id, sg.Name, (SortCriterias)sg.SortCriteriaList.Clone());
         }
         #endregion
 

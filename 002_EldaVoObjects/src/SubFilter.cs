@@ -27,7 +27,9 @@ namespace EldaVo.Objects
         /// </summary>
         public new object Clone()
         {
-            return MemberwiseClone();
+            // A new sub-filter with its own property set and cloned criteria, so edits to either
+            // one stay in that one.
+            return new SubFilter(Id, Name) { FilterType = FilterType, FilterCriterias = (IFilterCriterias)FilterCriterias.Clone(), UserId = UserId, GroupRefId = GroupRefId, FilterColor = FilterColor };
         }
         #endregion
 

@@ -91,6 +91,19 @@ namespace EldaVo.Tests
             Assert.Equal("3.5", legacyConverter.ConvertTo(3.5m, typeof(string)));
 
             Assert.Throws<ArgumentException>(() => new LegacyConverterFieldAttribute.LegacyFieldConverterInfo("Game.OldType", typeof(GameTypeTypeConverter)));
+            Assert.Equal(EditorTypeFieldAttribute.EditorType.DropDownList, field.GetEditorType());
+
+            // Value-equal infos, ranges and value lists are found by value in a set; a copied list is the copy's own.
+            var values = new ConstrainedValueStrings { ValueList = new List<string> { "Regular Season", "All Star" } };
+            var copy = new ConstrainedValueStrings(values);
+            var set = new HashSet<object> { editorInfo, legacyInfo, values, new ConstrainedValueRange { MinValue = 1, MaxValue = 10 } };
+            Assert.Contains(readEditorInfo, set);
+            Assert.Contains(readLegacyInfo, set);
+            Assert.Contains(new ConstrainedValueRange { MinValue = 1, MaxValue = 10 }, set);
+            Assert.Contains(copy, set);
+            Assert.Contains(new ConstrainedValueStrings { ValueList = new List<string> { "Regular Season", "All Star" } }, set);
+            copy.ValueList.Add("Preseason");
+            Assert.Equal(2, values.ValueList.Count);
         }
     }
 }

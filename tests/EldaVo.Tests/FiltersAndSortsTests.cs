@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml;
+using System.Xml.Schema;
 using System.Xml.Serialization;
 using EldaVo.ObjectModel;
 using EldaVo.Objects;
@@ -50,6 +52,17 @@ namespace EldaVo.Tests
 
     public class FiltersAndSortsTests
     {
+        /// <summary>A play field reference that is not an ObjectReference.</summary>
+        sealed class HashMark : IObjectReference
+        {
+            public ItemKey Id { get { return new ItemKey("Play.Hash"); } }
+            public string Name { get { return "Hash"; } }
+            public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+            public XmlSchema GetSchema() { return null; }
+            public void ReadXml(XmlReader reader) { }
+            public void WriteXml(XmlWriter writer) { }
+        }
+
         static IEnumerable<string> Texts(IEnumerable<IFilterCriteria> criterias)
         {
             return criterias.Select(c => c.ToString() + (c.ObjReference is SubFilter
@@ -91,6 +104,12 @@ namespace EldaVo.Tests
                     copy.SortCriterias.Select(s => ((Sort)s.ObjReference).SortStatement()));
             }
 
+            // The cloned sub-filter has criteria of its own.
+            ((SubFilter)clone.FilterCriterias.Last().ObjReference).FilterCriterias.Clear();
+            Assert.Single(redZone.FilterCriterias);
+            Assert.Null(new FilterCriteria().Clone());
+            Assert.Equal("Hash is equal to 1", new FilterStatement(new ItemKey(Guid.NewGuid()), new HashMark(), Operand.Equal, "1").ToString());
+
             // A filter with no criteria yet is stored and read back as well.
             var allPlays = new FilterObject(new ItemKey(Guid.NewGuid()), "All plays", FilterType.Any, new FilterCriterias());
             allPlays = TestXml.Read(TestXml.Write(allPlays.SerializeReference), new FilterObject("read"));
@@ -114,6 +133,12 @@ namespace EldaVo.Tests
 
             Assert.Equal(new[] { "Team sorted Alpha Asc", "Down sorted Freq Desc", "Custom Sort Run first for Formation" },
                 group.Select(c => ((Sort)c.ObjReference).SortStatement()));
+            ((SortGroup)group.Clone()).Clear();
+            Assert.Equal(3, group.Count);
+            Assert.Null(new SortCriteria().Clone());
+            var hash = new HashMark();
+            Assert.Same(hash, new CustomSort(new ItemKey(Guid.NewGuid()), "Hash first", hash, values).PlayField);
+            Assert.Equal("Hash sorted Freq Asc", new Sort(new ItemKey(Guid.NewGuid()), SortType.Freq, SortDirection.Asc, null, hash).SortStatement());
 
             CustomSort read = TestXml.Read(TestXml.Write("CustomSort", runFirst), new CustomSort(new ItemKey(Guid.Empty), "read"));
             foreach (IEnumerable<ICustomSortValue> copy in new[] { (IEnumerable<ICustomSortValue>)values.Clone(), read.CustomSortValues })

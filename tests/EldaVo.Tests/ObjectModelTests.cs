@@ -26,6 +26,7 @@ namespace EldaVo.Tests
     {
         public Sample() { }
         public Sample(string name) : base(name) { }
+        public Sample(Sample other) : base(other) { }
         protected Sample(SerializationInfo info, StreamingContext context) : base(info, context) { }
 
         public string Text { get { return (string)Properties["Sample.Text"]; } set { Properties["Sample.Text"] = value; } }
@@ -83,6 +84,13 @@ namespace EldaVo.Tests
             formatter.Serialize(stream, original);
             stream.Position = 0;
             AssertSameValues(original, (Sample)formatter.Deserialize(stream));
+        }
+
+        [Fact]
+        public void CopyKeepsIdNameAndPropertyValues()
+        {
+            Sample original = MakeSample();
+            AssertSameValues(original, new Sample(original));
         }
 
         [Fact]
