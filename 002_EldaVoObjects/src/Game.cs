@@ -213,9 +213,8 @@ namespace EldaVo.Objects
         public GameObject(ItemKey id, string name, ITeamReference homeTeam, ITeamReference awayTeam, DateTime gameDate)
             : base(id,name,homeTeam, awayTeam, gameDate)
         {
-            // This constructor does not create objectMetadata, so ObjectMetadata returns null for
-            // games built this way.
             ScoutedTeam = homeTeam;
+            objectMetadata = new ObjectMetadata(this, ObjectTypeReference.GameType);
         }
 
 

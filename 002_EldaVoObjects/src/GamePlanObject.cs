@@ -58,6 +58,8 @@ namespace EldaVo.Objects
 			this.StartDate = other.StartDate;
 			this.EndDate = other.EndDate;
 			this.Team = other.Team;
+			this.IsSelfScout = other.IsSelfScout;
+			this.FolderId = other.FolderId;
 		}
 
         /// <summary>
@@ -196,7 +198,7 @@ namespace EldaVo.Objects
         public GamePlanObject(GamePlanObject other)
             : base(other)
         {
-            this.objectMetadata = new ObjectMetadata(this, ObjectTypeReference.GameType);
+            this.objectMetadata = new ObjectMetadata(this, ObjectTypeReference.GamePlanType);
             // A new list, so adding or removing groups on the copy leaves the source's list alone.
             // The Group objects themselves are shared.
             this.Groups = new List<Group>(other.Groups);
@@ -245,6 +247,20 @@ namespace EldaVo.Objects
             foreach (KeyValuePair<Group, DateTime> hotFolder in other.ReportingDates)
             {
                 this.SetReportingDate(hotFolder.Key, hotFolder.Value);
+            }
+
+            this.HotFolders = new Dictionary<Group, ObjectReference>();
+            foreach (KeyValuePair<Group, ObjectReference> hotFolder in other.HotFolders)
+            {
+                this.SetHotFolder(hotFolder.Key, hotFolder.Value);
+            }
+
+            // Each group's folder map is copied too, so its edits on one plan don't show in the
+            // other; a group stored with no map keeps null.
+            this.ReportGroupFolders = new Dictionary<Group, IDictionary<ObjectReference, ObjectReference>>();
+            foreach (KeyValuePair<Group, IDictionary<ObjectReference, ObjectReference>> reportGroupFolder in other.ReportGroupFolders)
+            {
+                this.SetReportGroupFolders(reportGroupFolder.Key, reportGroupFolder.Value == null ? null : new Dictionary<ObjectReference, ObjectReference>(reportGroupFolder.Value));
             }
         }
 

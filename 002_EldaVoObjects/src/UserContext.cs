@@ -36,7 +36,7 @@ namespace EldaVo.Objects
 			{
 				lock (this)
 				{
-					if (currentGroupContext == null || value.Id != currentGroupContext.Id)
+					if (currentGroupContext == null || value == null || value.Id != currentGroupContext.Id)
 					{
 						// Veto if anyone complains
 						if (this.OnCurrentGroupContextChanging(value))

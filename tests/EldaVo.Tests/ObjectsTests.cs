@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using EldaVo.Logging;
 using EldaVo.ObjectModel;
@@ -40,24 +41,47 @@ namespace EldaVo.Tests
             var shot = new ClipType(Guid.NewGuid(), "Shot");
             var goal = new ClipType(Guid.NewGuid(), "Goal");
             var shifts = new ClipTypeGroup(Guid.NewGuid(), "Shifts");
+            var pairs = new ClipTypeGroup(Guid.NewGuid(), "D's <pairs>");
             var store = new ClipTypeStore();
             store.ClipTypes.Add(shot);
             store.ClipTypes.Add(goal);
             store.ClipTypeGroups.Add(shifts.Name, shifts);
+            store.ClipTypeGroups.Add(pairs.Name, pairs);
+            StandardFieldMetabase.FieldMetabase.Add(new FieldObject("Play.Shooter", "Shooter", typeof(string), "Shooter", "Play"));
 
-            var template = new SimpleLogTemplate { IsHockeyTemplate = true };
+            var template = new SimpleLogTemplate { IsHockeyTemplate = true, TagHotkey = new HotKey("131072|84") };
+            template.SetName("Hockey");
+            template.LogFields.Add(new LogFieldDefinition("Play.Shooter", new HotKey("131072|83")) { LogFieldValueType = LogFieldValueType.TeamSpecific });
             template.LoggingEvents.Add(shot);
             template.LoggingEvents.Add(new ClipType(Guid.Empty, "-- Line Break --"));
             template.LoggingEvents.Add(shifts);
+            template.LoggingEvents.Add(pairs);
             template.LoggingIntervals.Add(goal);
 
+            string xml = TestXml.Write("SimpleLogTemplate", template);
             var read = new SimpleLogTemplate();
-            read.ReadInfoFromXml(TestXml.Write("SimpleLogTemplate", template), store);
+            read.ReadInfoFromXml(xml, store);
 
-            Assert.Equal(new[] { "Shot", "-- Line Break --", "Shifts" }, read.LoggingEvents.Select(e => e.Name));
+            Assert.Equal(new[] { "Shot", "-- Line Break --", "Shifts", "D's <pairs>" }, read.LoggingEvents.Select(e => e.Name));
             Assert.Same(shot, read.LoggingEvents[0]);
             Assert.Same(shifts, read.LoggingEvents[2]);
             Assert.Same(goal, read.LoggingIntervals.Single());
+
+            read = TestXml.Read(xml, new SimpleLogTemplate());
+            Assert.Equal("Hockey", read.Name);
+            Assert.Equal(new[] { "Play.Shooter CTRL - S TeamSpecific" }, read.LogFields.Select(f => f.FieldKey + " " + f.HotKey + " " + f.LogFieldValueType));
+
+            var copy = new SimpleLogTemplate(template);
+            Assert.Equal(template.LogFields, copy.LogFields);
+            Assert.Equal(template.LoggingEvents, copy.LoggingEvents);
+            Assert.Equal(template.TagHotkey, copy.TagHotkey);
+            Assert.True(copy.IsHockeyTemplate);
+
+            var formatter = new BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, template);
+            stream.Position = 0;
+            Assert.True(((SimpleLogTemplate)formatter.Deserialize(stream)).LogFields.Single().IsOffensiveField);
         }
 
         [Fact]
@@ -128,7 +152,7 @@ namespace EldaVo.Tests
             var offense = new Group(Guid.NewGuid(), "Offense");
             var defense = new Group(Guid.NewGuid(), "Defense");
             var changed = new List<IGroupReference>();
-            EventHandler<VetoableEventArgs<IGroupReference>> veto = (sender, e) => e.Vetoed = e.Value.Id == defense.Id;
+            EventHandler<VetoableEventArgs<IGroupReference>> veto = (sender, e) => e.Vetoed = e.Value != null && e.Value.Id == defense.Id;
             EventHandler<PropertyChangedEventArgs<IGroupReference>> record = (sender, e) => changed.Add(e.Value);
             context.GroupContextChanging += veto;
             context.GroupContextChanged += record;
@@ -138,6 +162,8 @@ namespace EldaVo.Tests
                 context.CurrentGroupContext = defense;
                 Assert.Same(offense, context.CurrentGroupContext);
                 Assert.Equal(new[] { offense }, changed);
+                context.CurrentGroupContext = null;
+                Assert.Null(context.CurrentGroupContext);
             }
             finally
             {

@@ -66,11 +66,19 @@ namespace EldaVo.Tests
             plan.ActiveGameSegmentCollection.Add(new GameSegment(Guid.NewGuid(), (Guid)game.Id, "Drive 1", (Guid)hawks.Id, (Guid)owls.Id, false));
             plan.ActiveGameSegmentCollection.Add(new GameSegment(Guid.NewGuid(), (Guid)game.Id, "Drive 2", (Guid)owls.Id, (Guid)hawks.Id, false));
             plan.ActiveGameSegmentCollection.Add(new GameSegment(Guid.NewGuid(), (Guid)game.Id, "Kickoff", (Guid)hawks.Id, (Guid)owls.Id, true));
+            Assert.Equal(ObjectTypeReference.GameType, ((ObjectMetadata)game.ObjectMetadata).ObjectType);
+            var hot = new ObjectReference(Guid.NewGuid(), "Hot");
+            plan.SetHotFolder(hot);
+            plan.SetReportGroupFolders(new Dictionary<ObjectReference, ObjectReference> { { hot, hot } });
+            plan.IsSelfScout = true;
+            plan.FolderId = Guid.NewGuid();
 
             string day = date.ToString("MM/dd/yy");
             foreach (GamePlanObject copy in new[] { new GamePlanObject(plan), TestXml.Read(TestXml.Write(plan.SerializeReference), new GamePlanObject("read")) })
             {
                 IList<GameSegment> segments = copy.GameSegments[new Group((Guid)offense.Id, "Offense")];
+                Assert.Equal(ObjectTypeReference.GamePlanType, ((ObjectMetadata)copy.ObjectMetadata).ObjectType);
+                Assert.Equal(new object[] { true, plan.FolderId, hot, hot }, new object[] { copy.IsSelfScout, copy.FolderId, copy.HotFolders[offense], copy.ReportGroupFolders[offense][hot] });
                 Assert.Equal(new[] { "HAW OFF vs Owls " + day, "HAW DEF vs Owls " + day, "HAW ST vs Owls " + day },
                     segments.Select(s => s.GetDisplayNameBasedOnScoutedTeam(game, game.ScoutedTeam)));
                 Assert.Equal("Owls DEF @ HAW " + day, segments[0].GetDisplayNameBasedOnScoutedTeam(game, owls));

@@ -153,11 +153,11 @@ namespace EldaVo.Logging
     {
       get
       {
-        return field.IsOffensiveField;
+        return Field.IsOffensiveField;
       }
       set
       {
-        field.IsOffensiveField = value;
+        Field.IsOffensiveField = value;
       }
     }
 
@@ -165,11 +165,11 @@ namespace EldaVo.Logging
     {
       get
       {
-        return field.IsDefensiveField;
+        return Field.IsDefensiveField;
       }
       set
       {
-        field.IsDefensiveField = value;
+        Field.IsDefensiveField = value;
       }
     }
 

@@ -74,6 +74,30 @@ namespace EldaVo.Logging
 			:base(template)
 		{
 			InitTemplate();
+			// A new list of the same field definitions, so adding or removing fields on the copy
+			// leaves the source alone.
+			this.logFields = new List<ILogFieldDefinition>(template.LogFields);
+			this.showPlayerTracking = template.ShowPlayerTracking;
+			this.tagButton = template.TagHotkey;
+			this.deleteButton = template.DeleteHotkey;
+			this.closeAllButton = template.CloseAllHotkey;
+			this.cancelAllButton = template.CancelAllHotkey;
+			this.strengthStamperButton = template.StrengthStamperHotkey;
+			this.strengthStamperButtonPrev = template.StrengthStamperHotkeyPrev;
+			this.clockHotKey = template.ClockHotKey;
+			this.concatFieldKey = template.ConcatFieldKey;
+			this.strengthFieldKey = template.StrengthFieldKey;
+			this._useClassicStyle = template.UseClassicStyle;
+
+			// The events, intervals and sport flags are not part of ILogTemplate.
+			SimpleLogTemplate simpleTemplate = template as SimpleLogTemplate;
+			if (simpleTemplate != null)
+			{
+				this._loggingEvents.AddRange(simpleTemplate.LoggingEvents);
+				this._loggingIntervals.AddRange(simpleTemplate.LoggingIntervals);
+				this.isHockeyTemplate = simpleTemplate.IsHockeyTemplate;
+				this._isBasketballTemplate = simpleTemplate.IsBasketballTemplate;
+			}
 		}
 
         /// <summary>
@@ -272,12 +296,30 @@ namespace EldaVo.Logging
 		{
 			base.ReadXml(reader);
 
-			// Read the xml of the fields now
-			XmlSerializer serial = new XmlSerializer(typeof(ILogFieldDefinition[]));
-			ILogFieldDefinition[] items = serial.Deserialize(reader) as ILogFieldDefinition[];
-			// A null result from Deserialize makes the List constructor throw rather than leaving
-			// an empty field list.
-			this.logFields = new List<ILogFieldDefinition>(items);
+			// Read the xml of the fields now: one definition for each LogField element, by its
+			// key, hotkey and value type as WriteXml writes them.
+			this.logFields = new List<ILogFieldDefinition>();
+			if (reader.IsStartElement("LogFields") && !reader.IsEmptyElement)
+			{
+				reader.ReadStartElement("LogFields");
+				while (reader.IsStartElement("LogField"))
+				{
+					string hotKey = reader.GetAttribute("HotKey");
+					LogFieldDefinition logField = new LogFieldDefinition(reader.GetAttribute("FieldKey"), hotKey == null ? null : new HotKey(hotKey));
+					logField.LogFieldValueType = (LogFieldValueType)Enum.Parse(typeof(LogFieldValueType), reader.GetAttribute("LogFieldValueType"));
+					this.logFields.Add(logField);
+					reader.Skip();
+				}
+				reader.ReadEndElement();
+			}
+
+			// The events and intervals need a clip type store, so ReadInfoFromXml reads them from
+			// the xml text; here they are passed over up to the end of this template's element.
+			while (this.IsInsideXmlElement(reader))
+			{
+				reader.Skip();
+			}
+			this.ReadPastEndElement(reader);
 		}
 
         /// <summary>
@@ -342,15 +384,34 @@ namespace EldaVo.Logging
         }
 
         /// <summary>
-        /// Writes the logging events and intervals of this template as xml.
+        /// Writes the id, name and log fields of this template, then its logging events and
+        /// intervals, as xml.
         /// </summary>
         /// <param name="writer">The xmlwriter</param>
         public override void WriteXml(XmlWriter writer)
         {
+            base.WriteXml(writer);
+
+            // The log fields are written by key, hotkey and value type, which is what ReadXml reads
+            // back into field definitions.
+            writer.WriteStartElement("LogFields");
+            foreach (ILogFieldDefinition logField in this.InternalLogFieldItems)
+            {
+                writer.WriteStartElement("LogField");
+                writer.WriteAttributeString("FieldKey", logField.FieldKey);
+                if (logField.HotKey != null)
+                {
+                    writer.WriteAttributeString("HotKey", logField.HotKey.SaveString);
+                }
+                writer.WriteAttributeString("LogFieldValueType", logField.LogFieldValueType.ToString());
+                writer.WriteEndElement();
+            }
+            writer.WriteEndElement();
+
             StringBuilder output = new StringBuilder();
 
 
-            // Templates that are neither hockey nor basketball write no content at all, so their
+            // Templates that are neither hockey nor basketball write no events block, so their
             // events and intervals are not saved.
             if (this.IsHockeyTemplate || this.IsBasketballTemplate)
             {
@@ -378,10 +439,10 @@ namespace EldaVo.Logging
                             itemId = (item as IClipType).Id.ToString();
                     }
 
-                    // Ids and names go into the markup unescaped, so a group name containing a
-                    // quote or angle bracket produces invalid xml. Booleans print as
+                    // Ids and names are escaped, as the markup is written raw, so a group name may
+                    // hold quotes, ampersands and angle brackets. Booleans print as
                     // "True"/"False", which Boolean.Parse reads back.
-                    output.Append("<LoggingEvent id = '" + itemId + "' group = '" + isGroup + "' />");
+                    output.Append("<LoggingEvent id = '" + System.Security.SecurityElement.Escape(itemId) + "' group = '" + isGroup + "' />");
                 }
                 output.Append("</Events>");
 
