@@ -303,6 +303,11 @@ namespace EldaVo.Objects
                 this.Value = StringToList(reader.ReadElementString());
                 reader.ReadEndElement();
             }
+            else if (reader.NodeType == XmlNodeType.EndElement && reader.LocalName == this.GetType().Name)
+            {
+                // A wrapper written with no Value, as a start and an end tag, is closed here.
+                reader.ReadEndElement();
+            }
         }
 
         #region Equality Members

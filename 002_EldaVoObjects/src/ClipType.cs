@@ -759,9 +759,10 @@ namespace EldaVo.Objects
                 }
 
                 
-                // Positions are appended to the existing list, not used to replace it, so calling
-                // this twice on the same object duplicates entries.
+                // Positions replace the existing list, so calling this twice on the same object
+                // does not duplicate entries.
                 XmlNodeList nodes=doc.SelectNodes("/ClipTypeInfo/Positions/Position");
+                PlayerParticipation.Clear();
                 foreach (XmlNode node in nodes)
                 {
                     PlayerParticipation.Add(node.InnerText);

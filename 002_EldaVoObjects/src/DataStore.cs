@@ -105,11 +105,11 @@ namespace EldaVo.Objects
                     BasePath,
                     Path.Combine("logos", strTeamId));
 
-            // An id that already has an extension gets that extension repeated, so "a.png" becomes
-            // "a.png.png". Without one, ".jpg" is added.
+            // An id that already has an extension is used as it is, so "a.png" stays "a.png".
+            // Without one, ".jpg" is added.
             if (Path.HasExtension(teamPicPath))
             {
-                return teamPicPath + Path.GetExtension(teamPicPath);
+                return teamPicPath;
             }
             else
             {

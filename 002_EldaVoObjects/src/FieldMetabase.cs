@@ -207,8 +207,8 @@ namespace EldaVo.Objects
                 }
 
                 this.fieldMetabase[field.Key] = field;
-                // Replace raises a Replace event; New, including an Update that fell back, raises
-                // Add.
+                // Replace raises a Replace event; New, including an Update that fell back, and
+                // SkipExisting on a missing key raise Add.
                 this.OnAddField(field, addType);
             }
 
@@ -316,8 +316,8 @@ namespace EldaVo.Objects
         }
 
         /// <summary>
-        /// Builds XML by string concatenation; the key goes into an attribute unescaped, and a name
-        /// containing "]]&gt;" ends its CDATA section early.
+        /// Builds XML by string concatenation; the key is escaped for its attribute, and a "]]&gt;"
+        /// in a name is split across two CDATA sections.
         /// </summary>
         public String GetFieldMetaXml()
         {
@@ -354,31 +354,29 @@ namespace EldaVo.Objects
                     field.ValueType == FieldValueType.PlayerFieldValueOfficiating)
                 {
                     builder.Append("<Field isplayer=\"true\" ");
-                    builder.Append("metakey=\"" + field.Key + "\" >");
-                    builder.Append("<DisplayName><![CDATA["+field.Name+"]]></DisplayName>");
+                    builder.Append("metakey=\"" + System.Security.SecurityElement.Escape(field.Key) + "\" >");
+                    builder.Append("<DisplayName><![CDATA["+(field.Name ?? String.Empty).Replace("]]>", "]]]]><![CDATA[>")+"]]></DisplayName>");
 
-                    // Offense and Defense come from overlapping tests, so a field can get the same
-                    // element twice; for example a PlayerBoth field with neither flag set gets
-                    // each element twice.
-                    if ((field.IsOffensiveField && !field.IsDefensiveField) ||
+                    // A field with both flags, or with neither, is written as both sides, and each
+                    // element only once.
+                    Boolean bothSides = field.IsOffensiveField == field.IsDefensiveField;
+                    if (!bothSides && ((field.IsOffensiveField && !field.IsDefensiveField) ||
                         field.ValueType == FieldValueType.PlayerOffense ||
                         field.ValueType == FieldValueType.PlayerBoth ||
                         field.ValueType == FieldValueType.PlayerFieldValueOfficiating ||
-                        field.IsOfficiatingField)
+                        field.IsOfficiatingField))
                     {
                         builder.Append("<Offense />");
                     }
 
-                    if ((field.IsDefensiveField && !field.IsOffensiveField) ||
+                    if (!bothSides && ((field.IsDefensiveField && !field.IsOffensiveField) ||
                         field.ValueType == FieldValueType.PlayerDefense ||
-                        field.ValueType == FieldValueType.PlayerBoth)
+                        field.ValueType == FieldValueType.PlayerBoth))
                     {
                         builder.Append("<Defense />");
                     }
 
-                    // A field with both flags, or with neither, is written as both sides.
-                    if ((!field.IsOffensiveField && !field.IsDefensiveField) ||
-                        (field.IsOffensiveField && field.IsDefensiveField))
+                    if (bothSides)
                     {
                         builder.Append("<Offense />");
                         builder.Append("<Defense />");
@@ -389,8 +387,8 @@ namespace EldaVo.Objects
                 else
                 {
                     builder.Append("<Field isplayer=\"false\" ");
-                    builder.Append("metakey=\"" + field.Key + "\" >");
-                    builder.Append("<DisplayName><![CDATA[" + field.Name + "]]></DisplayName>");
+                    builder.Append("metakey=\"" + System.Security.SecurityElement.Escape(field.Key) + "\" >");
+                    builder.Append("<DisplayName><![CDATA[" + (field.Name ?? String.Empty).Replace("]]>", "]]]]><![CDATA[>") + "]]></DisplayName>");
 
                     if (field.ValueList != null && field.ValueList.Count > 0)
                     {
@@ -444,7 +442,7 @@ namespace EldaVo.Objects
         {
             if (this.itemChangeListeners != null)
             {
-                this.itemChangeListeners(this, new ItemChangeEventArgs(this, addType == AddType.New ? ItemChangeEventType.Add : ItemChangeEventType.Replace, field.Key, field));
+                this.itemChangeListeners(this, new ItemChangeEventArgs(this, addType == AddType.Replace ? ItemChangeEventType.Replace : ItemChangeEventType.Add, field.Key, field));
             }
         }
 

@@ -1216,11 +1216,6 @@ namespace EldaVo.Objects
                 AddAttribute(new FieldValuesPropertyListAttribute());
             }
 
-            // Reapplying the current value list pushes it into the property list and re-adds the
-            // constraint attribute, so after construction or ReadXml the two views of the list
-            // agree. A null list leaves no ConstrainedValueStringsFieldAttribute.
-            SetValueList(ValueList);
-            
             // The property list is taken from the attribute so the object and its stored attribute
             // share one instance; if the attribute value is not a FieldValuesPropertyList a fresh
             // empty list is used instead.
@@ -1229,6 +1224,11 @@ namespace EldaVo.Objects
             {
                 fieldValuesPropertyList = new FieldValuesPropertyList();
             }
+
+            // Reapplying the current value list pushes it into that property list and re-adds the
+            // constraint attribute, so after construction or ReadXml the two views of the list
+            // agree. A null list leaves no ConstrainedValueStringsFieldAttribute.
+            SetValueList(ValueList);
         }
 
         private IList<IFieldAttribute> InternalAttributes
@@ -1403,9 +1403,9 @@ namespace EldaVo.Objects
 					string attributeType = reader.GetAttribute("Type");
 					reader.ReadStartElement("Attribute");
 					Type type = Type.GetType(attributeType);
-					// A type that resolves but does not implement IFieldAttribute is rejected
-					// before any XmlSerializer is built for it.
-					if(type != null && !typeof(IFieldAttribute).IsAssignableFrom(type))
+					// A type that does not resolve, or does not implement IFieldAttribute, is
+					// rejected before any XmlSerializer is built for it.
+					if(type == null || !typeof(IFieldAttribute).IsAssignableFrom(type))
 					{
 						throw new XmlException("Unsupported attribute type: " + attributeType);
 					}

@@ -66,7 +66,7 @@ namespace EldaVo.Objects
         public HeadingItem(IFieldReference field, int displayWidth, object formatterKey)
         {
             this.field = field;
-            this.displayWidth = displayWidth;
+            this.displayWidth = displayWidth < 0 ? -1 : displayWidth;
             this.formatterKey = formatterKey; 
         }
         /// <summary>
@@ -265,8 +265,8 @@ namespace EldaVo.Objects
         public override int GetHashCode()
         {
             // The hash uses FieldKey, matching Equals, so equal headings land in the same hash
-            // bucket.
-            return FieldKey.GetHashCode();
+            // bucket; a heading with no field hashes to 0.
+            return FieldKey == null ? 0 : FieldKey.GetHashCode();
         }
 
         public override string ToString()

@@ -86,7 +86,7 @@ namespace EldaVo.Objects
 				this.fieldKey = new ItemKey(string.Empty);
 			}
 
-			this.displayWidth = displayWidth;
+			this.displayWidth = displayWidth < 0 ? -1 : displayWidth;
 		}
 
 		/// <summary>

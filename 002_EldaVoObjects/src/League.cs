@@ -37,8 +37,8 @@ namespace EldaVo.Objects
 
         public virtual bool Equals(ILeague other)
         {
-            // Both the id and the name must match.
-            return this.Id == other.Id && this.Name == other.Name;
+            // Both the id and the name must match; a null league never matches.
+            return other != null && this.Id == other.Id && this.Name == other.Name;
         }
 
         #endregion

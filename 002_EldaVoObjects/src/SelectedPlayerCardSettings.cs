@@ -70,13 +70,15 @@ namespace EldaVo.Objects
         protected SelectedPlayerCardSettings(SerializationInfo info, StreamingContext context) :
                 this()
         {
-            // Every enum member must be present in the stream; GetString throws for a missing
-            // name, so adding a member to PlayerCardFieldIndexType makes older streams fail to
-            // load.
-            foreach (PlayerCardFieldIndexType key in Enum.GetValues(typeof(PlayerCardFieldIndexType)))
+            // Only the slots written to the stream are set; GetObjectData leaves out slots never
+            // set, and entries that name no PlayerCardFieldIndexType member are skipped.
+            foreach (SerializationEntry entry in info)
             {
-                string fieldKeyString = info.GetString(key.ToString());
-                SetItem(key, fieldKeyString);
+                PlayerCardFieldIndexType key;
+                if (Enum.TryParse(entry.Name, out key))
+                {
+                    SetItem(key, info.GetString(entry.Name));
+                }
             }
         }
         #endregion // constructors
@@ -101,6 +103,8 @@ namespace EldaVo.Objects
             {
                 throw new ArgumentNullException("other");
             }
+
+            this.selectedPlayerCardFieldsDictionary = new Dictionary<PlayerCardFieldIndexType, IPlayerCardProperty>(other.selectedPlayerCardFieldsDictionary);
         }
 
         /// <summary>
@@ -269,7 +273,7 @@ namespace EldaVo.Objects
                 if (keyValuePair.Value != null)
                 {
                     // Slots never set are not written at all, and the deserializing constructor
-                    // then fails on the missing name.
+                    // leaves them unset.
                     info.AddValue(keyValuePair.Key.ToString(), keyValuePair.Value.FieldKeyAttribute.FieldKey);
                 }
                 else

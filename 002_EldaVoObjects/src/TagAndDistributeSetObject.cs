@@ -40,8 +40,8 @@ namespace EldaVo.Objects
         protected TagAndDistributeSetObject(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            // Any failure while reading leaves the fields that were not reached at their defaults.
-            // For example, the dictionary may stay null if only the names were read.
+            // Any failure while reading leaves the fields that were not reached at their defaults;
+            // a dictionary not read is left empty, as a new set has it.
             try
             {
                 TagAndDistributeSetName = (string)info.GetValue("TagAndDistributeSetName", typeof(string));
@@ -51,6 +51,11 @@ namespace EldaVo.Objects
             catch (Exception )
             {
                 //ignore......
+            }
+
+            if (tagAndDistributeObjects == null)
+            {
+                tagAndDistributeObjects = new Dictionary<string, Color>();
             }
         }
 

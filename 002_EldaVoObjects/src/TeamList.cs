@@ -19,20 +19,20 @@ namespace EldaVo.Objects
                 {
                     return team;
                 }
-                // A null abbreviation matches any id that is not a string, because the "as" cast
-                // yields null.
+                // object.Equals keeps an id that is not a string from matching a null abbreviation
+                // or external key.
                 if (keyType == IdKeyType.Key &&
-                    team.Abbreviation == id as string)
+                    object.Equals(team.Abbreviation, id))
                 {
                     return team;
                 }
                 if (keyType == IdKeyType.ExternalKey1 &&
-                    team.ExternalKey1 == id as string)
+                    object.Equals(team.ExternalKey1, id))
                 {
                     return team;
                 }
                 if (keyType == IdKeyType.ExternalKey2 &&
-                    team.ExternalKey2 == id as string)
+                    object.Equals(team.ExternalKey2, id))
                 {
                     return team;
                 }

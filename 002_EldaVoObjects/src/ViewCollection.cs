@@ -47,13 +47,15 @@ namespace EldaVo.Objects
         #region Public Methods
         /// <summary>
         /// A null delegate leaves the current views untouched. Dictionary.Add throws on a duplicate
-        /// id, leaving a partly filled dictionary in place.
+        /// id, leaving a partly filled dictionary in place. New views drop the cached default
+        /// sequence.
         /// </summary>
         public void ResetViews(GetAllViewsDelegate getAllViewsDelegate)
         {
             if (getAllViewsDelegate != null)
             {
                 viewDictionary = new Dictionary<ItemKey, IView>();
+                defaultViewSequence = null;
                 foreach (IView view in getAllViewsDelegate())
                 {
                     ItemKey key = new ItemKey(view.Id);

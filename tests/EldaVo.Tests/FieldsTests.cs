@@ -37,7 +37,8 @@ namespace EldaVo.Tests
             var renamed = new FieldObject("Play.Down", "Down #", typeof(int), "Down", "Play");
             metabase.Update(renamed);
             Assert.Same(renamed, metabase["Play.Down"]);
-            Assert.Equal(new[] { "Add Play.Down", "Add Play.Formation", "Remove Play.Down", "Replace Play.Down" }, changes);
+            metabase.Add(new FieldObject("Play.Distance", "Distance", typeof(int), "Distance", "Play"), AddType.SkipExisting);
+            Assert.Equal(new[] { "Add Play.Down", "Add Play.Formation", "Remove Play.Down", "Replace Play.Down", "Add Play.Distance" }, changes);
         }
 
         [Fact]

@@ -179,5 +179,24 @@ namespace EldaVo.Tests
             Assert.Equal(logo.ParentObjectId, read.ParentObjectId);
             Assert.Equal(2048, read.Size);
         }
+
+        [Fact]
+        public void PlayerCardSettingsWithSomeSlotsSetAreCopiedAndReloaded()
+        {
+            // The card catalogue is built once, from the sport set when it is first used.
+            if (SportContextInstance.Sport == null) SportContextInstance.Sport = new FootballSportContext();
+            var settings = new SelectedPlayerCardSettings();
+            settings.SetItem(PlayerCardFieldIndexType.MainDisplay2, "Player.Height");
+
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, settings);
+            stream.Position = 0;
+            foreach (var copy in new[] { new SelectedPlayerCardSettings(settings), (SelectedPlayerCardSettings)formatter.Deserialize(stream) })
+            {
+                Assert.Equal(1, copy.NumberOfSelectedItems);
+                Assert.Equal("Player.Height", copy.GetItem(PlayerCardFieldIndexType.MainDisplay2).FieldKeyAttribute.FieldKey);
+            }
+        }
     }
 }

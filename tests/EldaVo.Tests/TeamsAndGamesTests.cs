@@ -51,6 +51,7 @@ namespace EldaVo.Tests
             Assert.Same(hawks, teams.GetTeam("1610", IdKeyType.ExternalKey1));
             Assert.Null(teams.GetTeam("1610", IdKeyType.Key));
             Assert.Null(teams.GetTeam(Guid.NewGuid(), IdKeyType.Key));
+            Assert.Same(owls, new TeamList { new TeamObject("Eagles"), owls }.GetTeam(owls.Id.Key, IdKeyType.Key));
         }
 
         [Fact]

@@ -315,7 +315,7 @@ namespace EldaVo.Logging
           }
           else if (ss[0].Length == 1)
           {
-            this.modifier = Keys.None; this.key = (Keys)Convert.ToChar(ss[0]);
+            this.modifier = Keys.None; this.key = (Keys)char.ToUpperInvariant(Convert.ToChar(ss[0]));
           }
           else
           {
