@@ -115,14 +115,18 @@ namespace EldaVo.Objects
 
         public virtual void ReadXml(XmlReader reader)
         {
-            // When no "Value" child is present, only the start element is consumed, which matches
-            // WriteXml leaving out a null value.
+            // When no "Value" child is present, WriteXml left out a null value: an empty wrapper is
+            // consumed whole, a separate end tag is read below.
             reader.ReadStartElement(GetType().Name);
 
             if (reader.LocalName == "Value")
             {
                 SerializedAttributeValue = reader.ReadElementString("Value");
                 // This reads the closing tag of the wrapper element that ReadStartElement opened.
+                reader.ReadEndElement();
+            }
+            else if (reader.NodeType == XmlNodeType.EndElement && reader.LocalName == GetType().Name)
+            {
                 reader.ReadEndElement();
             }
         }

@@ -58,8 +58,6 @@ namespace EldaVo.Objects
 			this.StartDate = other.StartDate;
 			this.EndDate = other.EndDate;
 			this.Team = other.Team;
-			this.IsSelfScout = other.IsSelfScout;
-			this.FolderId = other.FolderId;
 		}
 
         /// <summary>

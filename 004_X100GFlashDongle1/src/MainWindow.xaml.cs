@@ -53,8 +53,6 @@ namespace X100GFlashDongle_1
                 return;
             }
 
-            // FindAllFTDICablePorts reuses COMPort's port for its probe, so it runs before any
-            // OpenSerialPort.
             donglePorts = COMPort.FindAllFTDICablePorts().Take(3).ToList();
             for (int i = 0; i < donglePorts.Count; i++)
             {

@@ -205,7 +205,11 @@ namespace EldaVo.Tests
             Assert.Equal(logo.ParentObjectId, read.ParentObjectId);
             Assert.Equal(2048, read.Size);
         }
+    }
 
+    [Collection("SportContextInstance")]
+    public class PlayerCardSettingsTests
+    {
         [Fact]
         public void PlayerCardSettingsWithSomeSlotsSetAreCopiedAndReloaded()
         {
