@@ -39,6 +39,21 @@ namespace EldaVo.Tests
         public ObjectReference Child { get { return (ObjectReference)Properties["Sample.Child"]; } set { Properties["Sample.Child"] = value; } }
     }
 
+    /// <summary>
+    /// Writes an object with the BinaryFormatter and reads it back as a new instance.
+    /// </summary>
+    internal static class TestBinary
+    {
+        public static T RoundTrip<T>(T value)
+        {
+            var formatter = new BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, value);
+            stream.Position = 0;
+            return (T)formatter.Deserialize(stream);
+        }
+    }
+
     public class ObjectModelTests
     {
         static Sample MakeSample()
@@ -79,11 +94,7 @@ namespace EldaVo.Tests
         public void BinaryRoundTripKeepsProperties()
         {
             Sample original = MakeSample();
-            var formatter = new BinaryFormatter();
-            var stream = new MemoryStream();
-            formatter.Serialize(stream, original);
-            stream.Position = 0;
-            AssertSameValues(original, (Sample)formatter.Deserialize(stream));
+            AssertSameValues(original, TestBinary.RoundTrip(original));
         }
 
         [Fact]

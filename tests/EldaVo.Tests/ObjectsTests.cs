@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using EldaVo.Logging;
 using EldaVo.ObjectModel;
@@ -77,11 +76,7 @@ namespace EldaVo.Tests
             Assert.Equal(template.TagHotkey, copy.TagHotkey);
             Assert.True(copy.IsHockeyTemplate);
 
-            var formatter = new BinaryFormatter();
-            var stream = new MemoryStream();
-            formatter.Serialize(stream, template);
-            stream.Position = 0;
-            Assert.True(((SimpleLogTemplate)formatter.Deserialize(stream)).LogFields.Single().IsOffensiveField);
+            Assert.True(TestBinary.RoundTrip(template).LogFields.Single().IsOffensiveField);
         }
 
         [Fact]
@@ -218,11 +213,7 @@ namespace EldaVo.Tests
             var settings = new SelectedPlayerCardSettings();
             settings.SetItem(PlayerCardFieldIndexType.MainDisplay2, "Player.Height");
 
-            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            var stream = new MemoryStream();
-            formatter.Serialize(stream, settings);
-            stream.Position = 0;
-            foreach (var copy in new[] { new SelectedPlayerCardSettings(settings), (SelectedPlayerCardSettings)formatter.Deserialize(stream) })
+            foreach (var copy in new[] { new SelectedPlayerCardSettings(settings), TestBinary.RoundTrip(settings) })
             {
                 Assert.Equal(1, copy.NumberOfSelectedItems);
                 Assert.Equal("Player.Height", copy.GetItem(PlayerCardFieldIndexType.MainDisplay2).FieldKeyAttribute.FieldKey);
