@@ -1,6 +1,6 @@
 // Stand-in for the SSO and licensing web services that the program signs in against (the vendor's
 // servers are not available). One console program hosts both over basicHttpBinding at the
-// addresses of 004_X100GFlashDongle1/App.config, with the operations GALDELOR_SSO calls and the
+// addresses of X100GFlashDongle1/App.config, with the operations GALDELOR_SSO calls and the
 // data contracts of that program's service references:
 // SSOServices.svc Login3 answers LoggedIn when the request's "Authorization: Basic2 <base64 of
 // user:password>" header, which the program's message inspector adds, carries one of the
