@@ -499,7 +499,7 @@ namespace EldaVo.LicenseManager
 			// The generic field is returned as the base service type.
 			get
 			{
-				return (LicenseServiceBase)currentLicenseService;
+				return currentLicenseService;
 			}
 		}
 
