@@ -110,9 +110,9 @@ namespace EldaVo.LicenseManager
         /// <summary>
         /// The trial flag is not used by this form.
         /// </summary>
-        public LicenseActivationForm2(string title, bool allow, LicenseServiceType ltype)
+        public LicenseActivationForm2(string title, bool allowTrial, LicenseServiceType specificLicenseService)
         {
-            currentLicenseService = ltype;
+            currentLicenseService = specificLicenseService;
             InitializeComponent();
             Text = title;
         }
