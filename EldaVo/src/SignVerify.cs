@@ -77,10 +77,9 @@ namespace EldaVo
 
         public static string UnSign(string data)
         {
-            string sourceString = data;
             XmlDocument export = new XmlDocument();
             export.XmlResolver = null;
-            export.LoadXml(sourceString);
+            export.LoadXml(data);
 
             XmlNodeList signedNodes = export.GetElementsByTagName("Signature");
             if (signedNodes != null && signedNodes.Count > 0)
