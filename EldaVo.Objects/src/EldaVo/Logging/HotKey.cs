@@ -298,20 +298,20 @@ namespace EldaVo.Logging
       {
         // A part that fails to parse leaves its variable at zero, which is Keys.None. The value
         // must not be null, or Split throws.
-        int a = 0; int b = 0;
+        int modifierCode = 0; int keyCode = 0;
         string[] ss = value.Split('|');
         if (ss.Length == 2)
         {
-          int.TryParse(ss[0], out a);
-          int.TryParse(ss[1], out b);
-          this.modifier = (Keys)a; this.key = (Keys)b;
+          int.TryParse(ss[0], out modifierCode);
+          int.TryParse(ss[1], out keyCode);
+          this.modifier = (Keys)modifierCode; this.key = (Keys)keyCode;
         }
         else if (ss.Length == 1)
         {
           // A single number is read as a bare key code with no modifier, so "65" gives Keys.A.
-          if (int.TryParse(ss[0], out b))
+          if (int.TryParse(ss[0], out keyCode))
           {
-            this.modifier = Keys.None; this.key = (Keys)b;
+            this.modifier = Keys.None; this.key = (Keys)keyCode;
           }
           else if (ss[0].Length == 1)
           {
