@@ -326,7 +326,7 @@ namespace EldaVo.Logging
         /// Reads the xml config of this template
         /// </summary>
         /// <param name="xmldata"></param>
-        public void ReadInfoFromXml(string xmldata, ClipTypeStore ClipTypeStore)
+        public void ReadInfoFromXml(string xmldata, ClipTypeStore clipTypeStore)
         {
             // Both lists are cleared first, so a failed parse leaves them empty or partly filled
             // rather than keeping the previous contents.
@@ -349,12 +349,12 @@ namespace EldaVo.Logging
                 if (isAGroup)
                 {
                     //Group
-                    ClipTypeGroup rtnGroup = null;
+                    ClipTypeGroup clipTypeGroup = null;
                     // An unknown group name is skipped silently, but an unknown event id is still
                     // added with whatever GetClipTypeById returns for it.
-                    ClipTypeStore.ClipTypeGroups.TryGetValue(eventID, out rtnGroup);
-                    if (rtnGroup != null)
-                        LoggingEvents.Add(rtnGroup);
+                    clipTypeStore.ClipTypeGroups.TryGetValue(eventID, out clipTypeGroup);
+                    if (clipTypeGroup != null)
+                        LoggingEvents.Add(clipTypeGroup);
                 }
                 else
                 {
@@ -369,7 +369,7 @@ namespace EldaVo.Logging
                     //Event
                     else
                     {
-            			IClipType eventClip = ClipTypeStore.GetClipTypeById(new Guid(eventID), false);
+            			IClipType eventClip = clipTypeStore.GetClipTypeById(new Guid(eventID), false);
             			_loggingEvents.Add(eventClip);
                     }
                 }
@@ -378,7 +378,7 @@ namespace EldaVo.Logging
             foreach (XmlNode node in loggingIntervals)
             {
                 string eventID = node.Attributes["id"].Value;
-                IClipType eventClip = ClipTypeStore.GetClipTypeById(new Guid(eventID), false);
+                IClipType eventClip = clipTypeStore.GetClipTypeById(new Guid(eventID), false);
                 _loggingIntervals.Add(eventClip);
             }
         }
