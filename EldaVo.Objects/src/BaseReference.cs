@@ -69,8 +69,7 @@ namespace EldaVo.Objects
         /// </summary>
         private static ISimplePropertySet CreatePropertySet()
         {
-            var result = new SimplePropertySet(false, true);
-            return result;
+            return new SimplePropertySet(false, true);
         }
 
         #endregion 

@@ -30,8 +30,7 @@ namespace EldaVo.Objects
         }
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection valuesColl = new StandardValuesCollection(editTypesList as ICollection);
-            return valuesColl;
+            return new StandardValuesCollection(editTypesList);
         }
     }
 }

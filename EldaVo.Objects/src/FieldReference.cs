@@ -300,9 +300,7 @@ namespace EldaVo.Objects
 		{
 			// The copy constructor copies the Type and description references; both are immutable,
 			// so sharing them is enough.
-			FieldReference clone = new FieldReference(this);
-
-			return clone;
+			return new FieldReference(this);
 		}
 		#endregion
 	}
