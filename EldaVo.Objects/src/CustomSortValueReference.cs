@@ -120,7 +120,7 @@ namespace EldaVo.Objects
     public new object Clone()
     {
       // set a invalid key, because object are unique in the playfield
-      return (ICustomSortValue)new CustomSortValue( new ItemKey( Guid.Empty ), SortValue );
+      return new CustomSortValue( new ItemKey( Guid.Empty ), SortValue );
     }
 
     #endregion

@@ -108,7 +108,7 @@ namespace EldaVo.Objects
 
         IEnumerator<IFilterCriteria> IEnumerable<IFilterCriteria>.GetEnumerator()
         {
-            return (IEnumerator<IFilterCriteria>)this.innerList.GetEnumerator();
+            return this.innerList.GetEnumerator();
         }
 
         #endregion
@@ -117,7 +117,7 @@ namespace EldaVo.Objects
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return (IEnumerator)this.innerList.GetEnumerator();
+            return this.innerList.GetEnumerator();
         }
 
         #endregion
