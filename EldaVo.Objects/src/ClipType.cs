@@ -700,7 +700,7 @@ namespace EldaVo.Objects
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/TextColor");
                 if (oneElement != null)
                 {
-                    _textColor = (int.Parse(oneElement.GetAttribute("value").ToString()));
+                    _textColor = (int.Parse(oneElement.GetAttribute("value")));
                 }
 
                 // this is for backward compatibility
@@ -719,7 +719,7 @@ namespace EldaVo.Objects
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/IntervalSort");
                 if (oneElement != null)
                 {
-                    IntervalSort = (int.Parse(oneElement.GetAttribute("value").ToString()));
+                    IntervalSort = (int.Parse(oneElement.GetAttribute("value")));
                 }
 
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/IsIndependent");
@@ -772,7 +772,7 @@ namespace EldaVo.Objects
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/PromptForDataFieldKey");
                 if (oneElement != null)
                 {
-                    PromptForDataFieldKey = oneElement.GetAttribute("value").ToString();
+                    PromptForDataFieldKey = oneElement.GetAttribute("value");
                 }
 
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/StopVideoOnPrompt");
@@ -784,7 +784,7 @@ namespace EldaVo.Objects
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/OffenseDefense");
                 if (oneElement != null)
                 {
-                    OffenseDefense = (int.Parse(oneElement.GetAttribute("value").ToString()));
+                    OffenseDefense = (int.Parse(oneElement.GetAttribute("value")));
                 }
 
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/ShowSpan");
@@ -814,13 +814,13 @@ namespace EldaVo.Objects
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/ScoutedPritanexEventString");
                 if (oneElement != null)
                 {
-                    scoutedPritanexEventString = oneElement.GetAttribute("value").ToString();
+                    scoutedPritanexEventString = oneElement.GetAttribute("value");
                 }
 
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/NonscoutedPritanexEventString");
                 if (oneElement != null)
                 {
-                    nonscoutedPritanexEventString = oneElement.GetAttribute("value").ToString();
+                    nonscoutedPritanexEventString = oneElement.GetAttribute("value");
                 }
 
                 oneElement = (XmlElement)doc.SelectSingleNode("/ClipTypeInfo/ClipTypeLineAwareness");
@@ -830,7 +830,7 @@ namespace EldaVo.Objects
                     // rest of the load.
                     try
                     {
-                        lineAwareness = (ClipTypeLineAwareness)Enum.Parse(typeof(ClipTypeLineAwareness), oneElement.GetAttribute("value").ToString());
+                        lineAwareness = (ClipTypeLineAwareness)Enum.Parse(typeof(ClipTypeLineAwareness), oneElement.GetAttribute("value"));
                     }
                     catch
                     {
