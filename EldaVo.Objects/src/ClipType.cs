@@ -33,14 +33,14 @@ namespace EldaVo.Objects
         /// </summary>
         int IComparable.CompareTo(object other)
         {
-            ClipType p = (ClipType)other;
+            ClipType otherClipType = (ClipType)other;
 
-            if (p.IntervalSort > _intervalSort)
+            if (otherClipType.IntervalSort > _intervalSort)
             {
                 return -1;
             }
             else
-                if (p.IntervalSort < _intervalSort)
+                if (otherClipType.IntervalSort < _intervalSort)
                 {
                     return 1;
                 }
@@ -573,9 +573,9 @@ namespace EldaVo.Objects
             // Writes every setting as its own child element holding a value attribute. SetXML
             // reads the same element names, so any rename must be made on both sides.
             XmlDocument doc = new XmlDocument();
-            XmlElement ClipTypeInfoElement = doc.CreateElement("ClipTypeInfo");
+            XmlElement clipTypeInfoElement = doc.CreateElement("ClipTypeInfo");
 
-            doc.AppendChild(ClipTypeInfoElement);
+            doc.AppendChild(clipTypeInfoElement);
 
             XmlElement oneElement = null;
 
@@ -584,93 +584,93 @@ namespace EldaVo.Objects
 
             oneElement = doc.CreateElement("IsEvent");
             oneElement.SetAttribute("value", this.IsEvent.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("IsIntervalStopper");
             oneElement.SetAttribute("value", this.IsIntervalStopper.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("IntervalSort");
             oneElement.SetAttribute("value", this.IntervalSort.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("IsIndependent");
             oneElement.SetAttribute("value", this.IsIndependent.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ParentClipTypeId");
             oneElement.SetAttribute("value", this.ParentClipTypeId.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("FlipClipTypeId");
             oneElement.SetAttribute("value", this.FlipClipTypeId.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ExcludePP");
             oneElement.SetAttribute("value", this.ExcludePP.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("PromptForData");
             oneElement.SetAttribute("value", this.PromptForData.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("PromptForDataFieldKey");
             // PromptForDataFieldKey must not be null here, because ToString is called on it.
             oneElement.SetAttribute("value", this.PromptForDataFieldKey.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("StopVideoOnPrompt");
             oneElement.SetAttribute("value", this.StopVideoOnPrompt.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("OffenseDefense");
             oneElement.SetAttribute("value", this.OffenseDefense.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ShowTicks");
             oneElement.SetAttribute("value", this.ShowTicks.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ShowSpan");
             oneElement.SetAttribute("value", this.ShowSpan.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("OneTick");
             oneElement.SetAttribute("value", this.OneTick.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("TextColor");
             oneElement.SetAttribute("value", this.TextColor.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("DefaultHeadingId");
             oneElement.SetAttribute("value", this.DefaultHeadingId.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ScoutedPritanexEventString");
             oneElement.SetAttribute("value", this.scoutedPritanexEventString);
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("NonscoutedPritanexEventString");
             oneElement.SetAttribute("value", this.nonscoutedPritanexEventString);
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
 
             oneElement = doc.CreateElement("ClipTypeLineAwareness");
             oneElement.SetAttribute("value", lineAwareness.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);
+            clipTypeInfoElement.AppendChild(oneElement);
             oneElement = doc.CreateElement("IsGameStampClipType");   
             oneElement.SetAttribute("value", this.IsGameStampClipType.ToString());
-            ClipTypeInfoElement.AppendChild(oneElement);            
+            clipTypeInfoElement.AppendChild(oneElement);            
             // Built with LINQ to XML and then imported into the XmlDocument. An empty
             // PlayerParticipation list still writes an empty Positions element.
             var positionElement = new XElement("Positions",
                     PlayerParticipation.Select(t => new XElement("Position", t)));
-            var element = new XmlDocument();
-            element.LoadXml(positionElement.ToString());
+            var positionDocument = new XmlDocument();
+            positionDocument.LoadXml(positionElement.ToString());
             XmlNode positionXmlNode;
-            if (element.SelectSingleNode("/Positions")!=null)
+            if (positionDocument.SelectSingleNode("/Positions")!=null)
             {
-                positionXmlNode = doc.ImportNode(element.SelectSingleNode("/Positions"), true);                
+                positionXmlNode = doc.ImportNode(positionDocument.SelectSingleNode("/Positions"), true);                
                 if (doc.DocumentElement != null) 
                     doc.DocumentElement.AppendChild(positionXmlNode);
             }
