@@ -90,25 +90,25 @@ namespace EldaVo.Objects
 
             // Every entry must be a concrete ClipType, or the cast throws. System types are left
             // out.
-            foreach (ClipType c in _clipTypes)
+            foreach (ClipType clipType in _clipTypes)
             {
-                if (!c.IsSystem)
+                if (!clipType.IsSystem)
                 {
-                    templateId = (c.LogTemplate != null ? (c.LogTemplate.Id).ToString() : "");
-                    hotKey = (c.HotKey != null ? c.HotKey.Key.ToString() : "");
-                    hotKeyMod = (c.HotKey != null && c.HotKey.Modifier != 0 ? c.HotKey.Modifier.ToString() : "");
+                    templateId = (clipType.LogTemplate != null ? (clipType.LogTemplate.Id).ToString() : "");
+                    hotKey = (clipType.HotKey != null ? clipType.HotKey.Key.ToString() : "");
+                    hotKeyMod = (clipType.HotKey != null && clipType.HotKey.Modifier != 0 ? clipType.HotKey.Modifier.ToString() : "");
 
 
                     // Attribute values are concatenated without escaping. Names go inside CDATA,
                     // so a name containing "]]>" would break the markup.
                     sXML = sXML + "<Clip templateId=\"" + templateId + "\" hotkey=\"" + hotKey + "\" " +
                                                                  "hotkeymod=\"" + hotKeyMod + "\" " +
-                                                                 "interval=\"" + (!c.IsEvent && !c.IsIntervalStopper).ToString() + "\" " +
-                                                                 "id=\"" + c.Id + "\" " +
-                                                                 "secondsPreRoll=\"" + c.PreRoll + "\" " +
-                                                                 "secondsPostRoll=\"" + c.PostRoll + "\" >";
+                                                                 "interval=\"" + (!clipType.IsEvent && !clipType.IsIntervalStopper).ToString() + "\" " +
+                                                                 "id=\"" + clipType.Id + "\" " +
+                                                                 "secondsPreRoll=\"" + clipType.PreRoll + "\" " +
+                                                                 "secondsPostRoll=\"" + clipType.PostRoll + "\" >";
 
-                    sXML = sXML + "<DisplayName><![CDATA[" + c.Name + "]]></DisplayName>";
+                    sXML = sXML + "<DisplayName><![CDATA[" + clipType.Name + "]]></DisplayName>";
 
                     sXML = sXML + "</Clip>";
                 }
@@ -121,15 +121,15 @@ namespace EldaVo.Objects
 
             sXML = sXML + @"<ClipGroupCollection>";
 
-            foreach (ClipTypeGroup c in ClipTypeGroups.Values)
+            foreach (ClipTypeGroup clipTypeGroup in ClipTypeGroups.Values)
             {
-                sXML = sXML + @"<ClipGroup id=""" + c.Id + @""" >";
+                sXML = sXML + @"<ClipGroup id=""" + clipTypeGroup.Id + @""" >";
 
-                sXML = sXML + "<DisplayName><![CDATA[" + c.Name + "]]></DisplayName>";
+                sXML = sXML + "<DisplayName><![CDATA[" + clipTypeGroup.Name + "]]></DisplayName>";
 
-                foreach (ClipType cip in c.ClipTypes)
+                foreach (ClipType clipType in clipTypeGroup.ClipTypes)
                 {
-                    sXML = sXML + @"<Clip id=""" + cip.Id + @""" />";
+                    sXML = sXML + @"<Clip id=""" + clipType.Id + @""" />";
                 }
 
                 sXML = sXML + @"</ClipGroup>";
