@@ -339,11 +339,11 @@ namespace EldaVo.Objects
         {
             // Only ConstrainedValueIntegersFieldAttribute is unwrapped; other attribute objects
             // compare unequal.
-            ConstrainedValueIntegersFieldAttribute strings = obj as ConstrainedValueIntegersFieldAttribute;
+            ConstrainedValueIntegersFieldAttribute integers = obj as ConstrainedValueIntegersFieldAttribute;
             IList<Int32> target = obj as IList<Int32>;
-            if (strings != null)
+            if (integers != null)
             {
-                target = strings.Value;
+                target = integers.Value;
             }
             else if (target == null)
             {
