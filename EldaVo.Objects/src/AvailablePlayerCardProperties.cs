@@ -66,9 +66,9 @@ namespace EldaVo.Objects
 
 			// Add throws ArgumentException if a custom field reuses a key already taken by a
 			// reflected property.
-			foreach (PlayerCardCustomProperty playerCU in PlayerCardCustomProperty.PlayerCardCustomProperties)
+			foreach (PlayerCardCustomProperty customProperty in PlayerCardCustomProperty.PlayerCardCustomProperties)
 			{
-				playerCardPropertiesDictionary.Add(playerCU.FieldKeyAttribute.FieldKey, playerCU);
+				playerCardPropertiesDictionary.Add(customProperty.FieldKeyAttribute.FieldKey, customProperty);
 			}
 			PlayerCardCustomProperty.FieldUpdatedEvent += new EventHandler<PlayerCustomPropertyFieldUpdated>(PlayerCardCustomProperty_FieldUpdatedEvent);
 		}
