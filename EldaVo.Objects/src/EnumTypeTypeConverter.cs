@@ -49,9 +49,9 @@ namespace EldaVo.Objects
         /// Returns null when no field carries a matching description, so the caller can fall back
         /// to parsing the name.
         /// </summary>
-        private static object ConvertDescriptionToEnum(Type value, string description)
+        private static object ConvertDescriptionToEnum(Type enumType, string description)
         {
-            FieldInfo[] fis = value.GetFields();
+            FieldInfo[] fis = enumType.GetFields();
             foreach (FieldInfo fi in fis)
             {
                 DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
@@ -194,14 +194,14 @@ namespace EldaVo.Objects
         /// </summary>
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            List<string> machineNames = new List<string>();
+            List<string> displayStrings = new List<string>();
 
             foreach (Enum enumMember in Enum.GetValues(EnumType))
             {
-                machineNames.Add(ConvertTo(context, CultureInfo.InvariantCulture, enumMember, typeof(string)) as string);
+                displayStrings.Add(ConvertTo(context, CultureInfo.InvariantCulture, enumMember, typeof(string)) as string);
             }
 
-            return new TypeConverter.StandardValuesCollection(machineNames);
+            return new TypeConverter.StandardValuesCollection(displayStrings);
         }
     }
 }
