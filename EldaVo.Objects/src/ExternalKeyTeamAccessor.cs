@@ -22,14 +22,14 @@ namespace EldaVo.Objects
         {
             get
             {
-                string prop;
+                string keyName;
                 List<KeyValuePair<string, string>> keys = new List<KeyValuePair<string, string>>();
                 foreach (object key in _team.Properties.Keys)
                 {
-                    prop = key.ToString();
-                    if (prop.StartsWith("ExternalKey"))
+                    keyName = key.ToString();
+                    if (keyName.StartsWith("ExternalKey"))
                     {
-                        keys.Add(new KeyValuePair<string, string>(prop,
+                        keys.Add(new KeyValuePair<string, string>(keyName,
                             _team.Properties[key].ToString()));
                     }
                 }
