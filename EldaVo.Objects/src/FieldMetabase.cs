@@ -297,14 +297,14 @@ namespace EldaVo.Objects
         {
             List<IField> playerFields = new List<IField>();
 
-            FieldObject fo = null;
+            FieldObject fieldObject = null;
             foreach (IField field in this.Fields)
             {
-                fo = field as FieldObject;
-                if (fo != null &&
+                fieldObject = field as FieldObject;
+                if (fieldObject != null &&
                     (
-                     ((fo.ValueType & FieldValueType.PlayerFieldValue) == FieldValueType.PlayerFieldValue) ||
-                     ((fo.ValueType & FieldValueType.Player) == FieldValueType.Player)
+                     ((fieldObject.ValueType & FieldValueType.PlayerFieldValue) == FieldValueType.PlayerFieldValue) ||
+                     ((fieldObject.ValueType & FieldValueType.Player) == FieldValueType.Player)
                     )
                    )
                 {
