@@ -239,7 +239,7 @@ namespace EldaVo.Objects
 								};
 
 			var writer = XmlWriter.Create(stream, settings);
-			string test = null;
+			string serializedReference = null;
 			try
 			{
 				SerializeReference(writer);
@@ -251,7 +251,7 @@ namespace EldaVo.Objects
 				// a two-byte byte order mark first; the length is reduced by the same 2 so only
 				// the XML text is decoded. GetBuffer is used with the stream length so unused
 				// capacity past the written bytes is never decoded.
-				test = System.Text.Encoding.Unicode.GetString(stream.GetBuffer(), 2, (int)stream.Length-2);
+				serializedReference = System.Text.Encoding.Unicode.GetString(stream.GetBuffer(), 2, (int)stream.Length-2);
 				writer.Close();
 			}
 			finally
@@ -259,7 +259,7 @@ namespace EldaVo.Objects
 				writer.Close();
 				stream.Close();
 			}
-			return test;
+			return serializedReference;
 		}
 
 		#endregion
