@@ -134,19 +134,19 @@ namespace EldaVo.Objects
         /// </summary>
         /// <param name="x"></param>
         /// <param name="y"></param>
-        /// <param name="OrderOfSort"></param>
+        /// <param name="sortOrder"></param>
         /// <returns></returns>
-        public static int Compare(string x, string y, SortOrder OrderOfSort)
+        public static int Compare(string x, string y, SortOrder sortOrder)
         {
             // This uses the culture-sensitive string.CompareTo, so the order depends on the
             // current culture. A null x throws.
             int compareVal = x.CompareTo(y);
 
-            if (OrderOfSort == SortOrder.Ascending)
+            if (sortOrder == SortOrder.Ascending)
             {
                 return compareVal;
             }
-            else if (OrderOfSort == SortOrder.Descending)
+            else if (sortOrder == SortOrder.Descending)
             {
                 return -compareVal;
             }
