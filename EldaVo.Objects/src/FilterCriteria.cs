@@ -52,12 +52,12 @@ namespace EldaVo.Objects
 
         /// <summary>
         /// Id and Name always come from objRef, so objRef must implement IObjectReference. If
-        /// sfType is not one of the two known types, the type and reference are left unset.
+        /// criteriaType is not one of the two known types, the type and reference are left unset.
         /// </summary>
-        public FilterCriteria(object objRef, Type sfType)
+        public FilterCriteria(object objRef, Type criteriaType)
             : base(((IObjectReference)objRef).Id, ((IObjectReference)objRef).Name)
         {
-            switch (sfType.FullName)
+            switch (criteriaType.FullName)
             {
                 case "EldaVo.Objects.SubFilter":
                     this.BuildFilterCriteria((ISubFilter)objRef);
@@ -87,10 +87,10 @@ namespace EldaVo.Objects
         /// Same as the (object, Type) constructor, but the caller supplies the Id; only Name is
         /// taken from objRef.
         /// </summary>
-        public FilterCriteria(ItemKey id, object objRef, Type sfType)
+        public FilterCriteria(ItemKey id, object objRef, Type criteriaType)
             : base(id, ((IObjectReference)objRef).Name)
         {
-            switch (sfType.FullName)
+            switch (criteriaType.FullName)
             {
                 case "EldaVo.Objects.SubFilter":
                     this.BuildFilterCriteria((ISubFilter)objRef);
