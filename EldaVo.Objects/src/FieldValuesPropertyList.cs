@@ -290,9 +290,9 @@ namespace EldaVo.Objects
 			reader.ReadStartElement();
 			while (reader.LocalName == ValueItemString) //fieldvalues
 			{
-				// Despite its name, this flag turns true once a child has been read. Only then is
-				// there an end tag, because a ValueItem written with no children is self-closing.
-				bool isEmpty = false;
+				// This flag turns true once a child has been read. Only then is there an end tag,
+				// because a ValueItem written with no children is self-closing.
+				bool hasChildren = false;
 				if (reader.MoveToAttribute(FieldValueString))
 				{
 
@@ -306,20 +306,20 @@ namespace EldaVo.Objects
 					// Children in any other order stop these loops.
 					while(reader.LocalName == TeamItemKeyString)
 					{
-						isEmpty = true;
+						hasChildren = true;
 						string teamItemKey = reader.ReadElementString(TeamItemKeyString);
 						ItemKey teamId = new ItemKey(teamItemKey);
 						this.AddTeamValue(teamId, fieldValue);
 					}
 					while (reader.LocalName == ParentFieldValueString)
 					{
-						isEmpty = true;
+						hasChildren = true;
 						string parentFieldValue = reader.ReadElementString(ParentFieldValueString);
 						this.AddParentValue(parentFieldValue, fieldValue);
 					}
 				}
 
-				if(isEmpty)
+				if(hasChildren)
 					reader.ReadEndElement();
 			}
 
