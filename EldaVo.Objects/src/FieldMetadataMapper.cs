@@ -42,19 +42,19 @@ namespace EldaVo.Objects
         private void AddFieldMetadataEntries(Type type)
         {
             PropertyInfo[] metadataInterfaceBindings = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            FieldKeyAttribute[] mapping = null;
+            FieldKeyAttribute[] fieldKeyAttributes = null;
             foreach (PropertyInfo interfaceProperty in metadataInterfaceBindings)
             {
-                mapping = (FieldKeyAttribute[])interfaceProperty.GetCustomAttributes(typeof(FieldKeyAttribute), true);
-                if (mapping != null && mapping.Length > 0)
+                fieldKeyAttributes = (FieldKeyAttribute[])interfaceProperty.GetCustomAttributes(typeof(FieldKeyAttribute), true);
+                if (fieldKeyAttributes != null && fieldKeyAttributes.Length > 0)
                 {
-                    foreach (var map in mapping)
+                    foreach (var fieldKeyAttribute in fieldKeyAttributes)
                     {
-                        if (!this.metadataMap.ContainsKey(map.FieldKey))
+                        if (!this.metadataMap.ContainsKey(fieldKeyAttribute.FieldKey))
                         {
                             // If the instance has no matching property, null is stored and later
                             // get, set or type calls on that key throw.
-                            this.metadataMap.Add(map.FieldKey, this.instanceBinding.GetType().GetProperty(interfaceProperty.Name, interfaceProperty.PropertyType));
+                            this.metadataMap.Add(fieldKeyAttribute.FieldKey, this.instanceBinding.GetType().GetProperty(interfaceProperty.Name, interfaceProperty.PropertyType));
                         }
                     }
                 }
@@ -89,14 +89,14 @@ namespace EldaVo.Objects
 
         public Object GetFieldValue(String metadataKey, Object defaultValue)
         {
-            PropertyInfo outProperty = null;
+            PropertyInfo property = null;
             Object retValue = defaultValue;
             // Unmapped keys yield defaultValue instead of throwing.
-            if (this.metadataMap.TryGetValue(metadataKey, out outProperty))
+            if (this.metadataMap.TryGetValue(metadataKey, out property))
             {
                 // The mapped property needs a public getter, or GetGetMethod returns null and this
                 // call throws.
-                retValue = outProperty.GetGetMethod().Invoke(this.instanceBinding, null);
+                retValue = property.GetGetMethod().Invoke(this.instanceBinding, null);
             }
             return retValue;
         }
@@ -127,10 +127,10 @@ namespace EldaVo.Objects
         /// </summary>
         public void SetFieldValue(String metadataKey, Object value)
         {
-            PropertyInfo outProperty = null;
-            if (this.metadataMap.TryGetValue(metadataKey, out outProperty))
+            PropertyInfo property = null;
+            if (this.metadataMap.TryGetValue(metadataKey, out property))
             {
-                outProperty.GetSetMethod().Invoke(this.instanceBinding, new Object[] { value });
+                property.GetSetMethod().Invoke(this.instanceBinding, new Object[] { value });
             }
         }
     }
