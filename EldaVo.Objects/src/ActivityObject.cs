@@ -72,14 +72,14 @@ namespace EldaVo.Objects
 
 				// The stored value may be the enum itself or its name as a string. A string that
 				// is not a member name makes Enum.Parse throw.
-				object o = Properties["Activity.ActivityType"];
-				if (o is ActivityType)
+				object storedType = Properties["Activity.ActivityType"];
+				if (storedType is ActivityType)
 				{
-					return (ActivityType)o;
+					return (ActivityType)storedType;
 				}
 				else
 				{
-					return (ActivityType)Enum.Parse(typeof(ActivityType), (String)o);
+					return (ActivityType)Enum.Parse(typeof(ActivityType), (String)storedType);
 				}
 			}
 			set
