@@ -17,14 +17,14 @@ namespace EldaVo.Objects
         /// <summary>
         /// The store must be non-null before either clip-type id is set, since the setters call it.
         /// </summary>
-        public HockeyLine(string name, ClipTypeStore ClipTypeStore) : base(name)
+        public HockeyLine(string name, ClipTypeStore clipTypeStore) : base(name)
         {
-            this.ClipTypeStore = ClipTypeStore;
+            this._clipTypeStore = clipTypeStore;
         }
 
 		private ClipType _scoutedClipType;
 		private ClipType _nonScoutedClipType;
-        ClipTypeStore ClipTypeStore;
+        ClipTypeStore _clipTypeStore;
 
 		private string _displayName = "";
 		private ITeamReference _team;
@@ -68,7 +68,7 @@ namespace EldaVo.Objects
 
                 // Resolves the clip type right away, so a store that has since changed is not seen
                 // until the id is set again.
-                _scoutedClipType = (ClipType)ClipTypeStore.GetClipTypeById(ScoutedClipTypeId, true);
+                _scoutedClipType = (ClipType)_clipTypeStore.GetClipTypeById(ScoutedClipTypeId, true);
 
             }
         }
@@ -85,7 +85,7 @@ namespace EldaVo.Objects
             {
                 nonscoutedClipTypeId = value;
                 // A lookup that finds nothing leaves the hotkey strings empty.
-                _nonScoutedClipType = (ClipType)ClipTypeStore.GetClipTypeById(NonscoutedClipTypeId, true);
+                _nonScoutedClipType = (ClipType)_clipTypeStore.GetClipTypeById(NonscoutedClipTypeId, true);
             }
         }
 
