@@ -155,8 +155,6 @@ namespace EldaVo.Objects
 			}
 
 			string retStr = concatStr.ToString();
-			int lastIndexOfPos;
-			lastIndexOfPos = retStr.LastIndexOf(" - ");
 			// TrimEnd also strips spaces or hyphens at the end of the last name, so "A - B-" gives
 			// "A - B".
 			string returnStr = retStr.TrimEnd(' ', '-', ' ');
@@ -176,8 +174,6 @@ namespace EldaVo.Objects
             }
 
             string retStr = concatStr.ToString();
-        int lastIndexOfPos;
-            lastIndexOfPos = retStr.LastIndexOf(" - ");
             string returnStr = retStr.TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
@@ -193,8 +189,6 @@ namespace EldaVo.Objects
             }
 
             string retStr = concatStr.ToString();
-        int lastIndexOfPos;
-            lastIndexOfPos = retStr.LastIndexOf(" - ");
             string returnStr = retStr.TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
