@@ -168,8 +168,8 @@ namespace EldaVo.Objects
             {
                 // Falls back to the display name when the jersey is null or empty: jersey "12"
                 // with name "Lee" gives "12", and an empty jersey gives "Lee".
-                var iplay = ((IPlayerReference)nPlayer.Player);
-                String val = (!string.IsNullOrEmpty(iplay.Jersey)) ? iplay.Jersey : iplay.DisplayName;
+                var player = nPlayer.Player;
+                String val = (!string.IsNullOrEmpty(player.Jersey)) ? player.Jersey : player.DisplayName;
                 concatStr.Append(val + " - ");
             }
 
