@@ -232,10 +232,10 @@ namespace EldaVo.Objects
 
         public HockeyLinePlayer() { }
 
-        public HockeyLinePlayer(IPlayer nPlayer, int nPosition, string linePosition = "")
+        public HockeyLinePlayer(IPlayer player, int position, string linePosition = "")
         {
-            _player = nPlayer;
-            _position = nPosition;
+            _player = player;
+            _position = position;
             _linePosition = linePosition;
         }
 
@@ -245,12 +245,12 @@ namespace EldaVo.Objects
         /// </summary>
         public override bool Equals(object obj)
         {
-            HockeyLinePlayer objAsPart = obj as HockeyLinePlayer;
-            if (objAsPart == null ||
-                null == objAsPart.Player || null == this.Player)
+            HockeyLinePlayer other = obj as HockeyLinePlayer;
+            if (other == null ||
+                null == other.Player || null == this.Player)
                 return false;
             else
-                return this.Player.Id.ToString() == objAsPart.Player.Id.ToString(); ;
+                return this.Player.Id.ToString() == other.Player.Id.ToString(); ;
         }
     }
 }
