@@ -169,9 +169,9 @@ namespace EldaVo.Objects
                 case SortType.Freq:
                     // The PlayField name comes first: field "Team" with Alpha and Asc gives "Team
                     // sorted Alpha Asc".
-                    return string.Format("{1} sorted {0} {2}", ((SortType)this.SortType).ToString(), this.PlayField.Name, ((SortDirection)this.SortDirection).ToString());
+                    return string.Format("{1} sorted {0} {2}", this.SortType.ToString(), this.PlayField.Name, this.SortDirection.ToString());
                 case SortType.Custom:
-                    return string.Format("Custom Sort {0} for {1}", ((IObjectReference)this.CustomSort).Name, this.PlayField.Name);
+                    return string.Format("Custom Sort {0} for {1}", this.CustomSort.Name, this.PlayField.Name);
                 default:
                     return "Unknown statement";
             }
