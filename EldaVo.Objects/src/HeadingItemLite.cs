@@ -262,8 +262,7 @@ namespace EldaVo.Objects
 
 		public override string ToString()
 		{
-			string value = string.Format("{0} ({1})", this.FieldKey, this.DisplayWidth);
-			return value;
+			return string.Format("{0} ({1})", this.FieldKey, this.DisplayWidth);
 		}
 		
 		#endregion

@@ -143,8 +143,7 @@ namespace EldaVo.Objects
         {
             // The base copy is rewrapped so the result is a Sort rather than a plain
             // SortReference.
-            Sort s = new Sort((ISortReference)base.Clone());
-            return s;
+            return new Sort((ISortReference)base.Clone());
         }
         #endregion
 
