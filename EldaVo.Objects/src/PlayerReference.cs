@@ -42,7 +42,7 @@ namespace EldaVo.Objects {
             this.Jersey = jersey;
         }
         public PlayerReference(IPlayerReference other)
-            : base(((IObjectReference)other).Id, ((IObjectReference)other).Name) {
+            : base(other.Id, other.Name) {
 
             this.Team = other.Team;
             this.OnActiveRoster = other.OnActiveRoster;
@@ -57,8 +57,8 @@ namespace EldaVo.Objects {
             this.PlayerAssets = other.PlayerAssets;
             this.DefaultDisplayFormat = other.DefaultDisplayFormat;
 
-            this.FirstName = ((IPerson)other).FirstName;
-            this.LastName = ((IPerson)other).LastName;
+            this.FirstName = other.FirstName;
+            this.LastName = other.LastName;
 
             // Playing-time limits are copied only when the current sport is hockey; for other
             // sports they stay unset on the copy.

@@ -135,7 +135,7 @@ namespace EldaVo.Objects
         /// The id comes from the given reference, so Clone keeps the empty key that
         /// SortReference.Clone assigned.
         /// </summary>
-        private Sort(ISortReference sortRef) : base(((IObjectReference)sortRef).Id, sortRef.SortType, sortRef.SortDirection, sortRef.CustomSort, sortRef.PlayField) { }
+        private Sort(ISortReference sortRef) : base(sortRef.Id, sortRef.SortType, sortRef.SortDirection, sortRef.CustomSort, sortRef.PlayField) { }
 
         #region ICloneable Members
 
