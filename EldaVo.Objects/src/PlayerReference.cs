@@ -218,33 +218,33 @@ namespace EldaVo.Objects {
                 return String.Format(format, LastName, FirstName);
 
             if (format == PlayerNameFormat.JerseyFirstNameLastNameFormat) {
-                string tmp = "";
+                string trimmedJersey = "";
                 if (Jersey != null && Jersey.Trim().Length > 0) {
-                    tmp = Jersey.Trim();
+                    trimmedJersey = Jersey.Trim();
                 }
                 // The jersey goes in as {2}, trimmed, or empty when null or blank.
-                return String.Format(format, LastName, FirstName, tmp);
+                return String.Format(format, LastName, FirstName, trimmedJersey);
             }
 
             if (format == PlayerNameFormat.LastNameCommaFirstNameSemiCommaTeamSemiCommaJerseyFormat) {
                 // Builds "Last, First; Team; Jersey", leaving out blank parts, e.g. "Smith, Ann;
                 // ABC; 12". A null last name adds nothing, so the result can start with ", ".
-                string tmp = LastName;
+                string name = LastName;
 
                 if (FirstName != null && FirstName.Trim().Length > 0) {
-                    tmp = tmp + ", " + FirstName.Trim();
+                    name = name + ", " + FirstName.Trim();
                 }
                 if (Team != null && Team.Abbreviation != null && Team.Abbreviation.Trim().Length > 0) {
-                    tmp = tmp + "; " + Team.Abbreviation.Trim();
+                    name = name + "; " + Team.Abbreviation.Trim();
                 }
                 if (Jersey != null && Jersey.Trim().Length > 0) {
-                    tmp = tmp + "; " + Jersey.Trim();
+                    name = name + "; " + Jersey.Trim();
                 }
-                return tmp;
+                return name;
             }
 
             if (format == PlayerNameFormat.LongDisplayName) {
-                string jerseyFormat = string.Empty;
+                string formattedJersey = string.Empty;
                 string jerseyNum = string.Empty;
                 string jerseyAlpha = string.Empty;
                 string jersey = string.Empty;
@@ -263,10 +263,10 @@ namespace EldaVo.Objects {
                     if (!string.IsNullOrEmpty(jerseyNum))
                         jersey = Convert.ToInt64(jerseyNum).ToString("0#");
 
-                    jerseyFormat = jersey + jerseyAlpha;
+                    formattedJersey = jersey + jerseyAlpha;
                 }
 
-                return String.Format(format, jerseyFormat, LastName, FirstName);
+                return String.Format(format, formattedJersey, LastName, FirstName);
             }
 
             if (format == PlayerNameFormat.LoggingName)
