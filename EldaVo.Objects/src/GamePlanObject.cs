@@ -207,11 +207,11 @@ namespace EldaVo.Objects
             // Each group's segments go into a new List, so segment edits on one plan don't show in
             // the other. The GameSegment instances are shared.
             this.GameSegments = new Dictionary<IGroupReference, IList<GameSegment>>(other.GameSegments.Count);
-            foreach (KeyValuePair<IGroupReference, IList<GameSegment>> game in other.GameSegments)
+            foreach (KeyValuePair<IGroupReference, IList<GameSegment>> groupSegments in other.GameSegments)
             {
                 List<GameSegment> segments = new List<GameSegment>();
-                segments.AddRange(game.Value);
-                this.GameSegments[game.Key] = segments;
+                segments.AddRange(groupSegments.Value);
+                this.GameSegments[groupSegments.Key] = segments;
             }
 
             // A fresh dictionary is assigned before filling, so the setters below write into a map
@@ -235,16 +235,16 @@ namespace EldaVo.Objects
             }
 
             this.DataEntryFolders = new Dictionary<Group, ObjectReference>();
-            foreach (KeyValuePair<Group, ObjectReference> DataEntryFolder in other.DataEntryFolders)
+            foreach (KeyValuePair<Group, ObjectReference> dataEntryFolder in other.DataEntryFolders)
             {
-                this.SetDataEntryFolder(DataEntryFolder.Key, DataEntryFolder.Value);
+                this.SetDataEntryFolder(dataEntryFolder.Key, dataEntryFolder.Value);
             }
 
             // DateTime is a value type, so each copied entry is independent of the source.
             this.ReportingDates = new Dictionary<Group, DateTime>();
-            foreach (KeyValuePair<Group, DateTime> hotFolder in other.ReportingDates)
+            foreach (KeyValuePair<Group, DateTime> reportingDate in other.ReportingDates)
             {
-                this.SetReportingDate(hotFolder.Key, hotFolder.Value);
+                this.SetReportingDate(reportingDate.Key, reportingDate.Value);
             }
 
             this.HotFolders = new Dictionary<Group, ObjectReference>();
@@ -535,18 +535,18 @@ namespace EldaVo.Objects
             private set { this.Properties["GamePlan.DataEntryFolders"] = value; }
 		}
 
-        public void SetDataEntryFolder(Group group, ObjectReference DataEntryFolder)
+        public void SetDataEntryFolder(Group group, ObjectReference dataEntryFolder)
 		{
-            this.DataEntryFolders[group] = DataEntryFolder;
+            this.DataEntryFolders[group] = dataEntryFolder;
 		}
 
-        public void SetDataEntryFolder(ObjectReference DataEntryFolder)
+        public void SetDataEntryFolder(ObjectReference dataEntryFolder)
 		{
 			if (this.activeGroup == null)
 			{
 			throw new NullReferenceException("The ActiveGroup property has not been set");
 			}
-            this.SetDataEntryFolder(this.activeGroup, DataEntryFolder);
+            this.SetDataEntryFolder(this.activeGroup, dataEntryFolder);
 		}
 
         /// <summary>

@@ -121,16 +121,13 @@ namespace EldaVo.Objects
 
         void SetOrganizerFolder(Group group, ObjectReference organizerFolder);
 
-        /// <summary>
-        /// The parameter is named organizerFolder but holds the reporting folder.
-        /// </summary>
-        void SetReportingFolder(ObjectReference organizerFolder);
+        void SetReportingFolder(ObjectReference reportingFolder);
 
-        void SetReportingFolder(Group group, ObjectReference organizerFolder);
+        void SetReportingFolder(Group group, ObjectReference reportingFolder);
 
-        void SetDataEntryFolder(ObjectReference organizerFolder);
+        void SetDataEntryFolder(ObjectReference dataEntryFolder);
 
-        void SetDataEntryFolder(Group group, ObjectReference organizerFolder);
+        void SetDataEntryFolder(Group group, ObjectReference dataEntryFolder);
 
         /// <summary>
         /// Replaces the whole report group map for the group.
@@ -139,11 +136,8 @@ namespace EldaVo.Objects
 
         void SetReportGroupFolders(Group group, IDictionary<ObjectReference, ObjectReference> reportGroupFolders);
 
-        /// <summary>
-        /// The parameter is named organizerFolder but holds the hot folder.
-        /// </summary>
-        void SetHotFolder(ObjectReference organizerFolder);
+        void SetHotFolder(ObjectReference hotFolder);
 
-        void SetHotFolder(Group group, ObjectReference organizerFolder);
+        void SetHotFolder(Group group, ObjectReference hotFolder);
     }
 }
