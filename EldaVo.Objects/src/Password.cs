@@ -26,10 +26,10 @@ namespace EldaVo.Objects
 		/// <returns>True if the attempt was a match; false otherwise.</returns>
 		public static bool Validate(string passwordAttempt, string encryptedPassword, bool usesNewEncryption, bool isCaseSensitive)
 		{
-			string titleDecrypted = Decrypt(encryptedPassword, !usesNewEncryption);
+			string decryptedPassword = Decrypt(encryptedPassword, !usesNewEncryption);
 
-			int titleValidation = String.Compare(titleDecrypted, passwordAttempt, !isCaseSensitive);
-			return (0 == titleValidation);			
+			int comparison = String.Compare(decryptedPassword, passwordAttempt, !isCaseSensitive);
+			return (0 == comparison);			
 		}
 
 		public static string EncryptPassword(string unencryptedPassword)
