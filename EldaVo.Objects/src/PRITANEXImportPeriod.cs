@@ -15,10 +15,10 @@ namespace EldaVo.Objects
             return periodText;
         }
 
-        public PRITANEXImportPeriod(int number, bool lplayoffs)
+        public PRITANEXImportPeriod(int number, bool isPlayoffs)
         {
             periodNumber = number;
-            playoffs = lplayoffs;
+            playoffs = isPlayoffs;
 
             // Periods 1 to 3 are regulation. In the playoffs period n is overtime n-3, so 5 gives
             // "Overtime 2". In other games 4 is overtime and any higher number is shown as the
