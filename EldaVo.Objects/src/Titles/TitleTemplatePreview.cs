@@ -16,10 +16,10 @@ namespace EldaVo.Objects.Titles
           // empty constructor needed for Xml serialization
         }
 
-        public TitleTemplatePreview(Guid _objectId, string _templateName)
+        public TitleTemplatePreview(Guid objectId, string templateName)
         {
-            objectId = _objectId;
-            templateName = _templateName;
+            this.objectId = objectId;
+            this.templateName = templateName;
         }
 
         public Guid ObjectId
