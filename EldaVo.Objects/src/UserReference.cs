@@ -383,12 +383,12 @@ namespace EldaVo.Objects
 		public object Clone()
     {
       System.IO.MemoryStream ms = new System.IO.MemoryStream();
-      System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf2 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-      bf2.Serialize(ms, this);
+      System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+      formatter.Serialize(ms, this);
       ms.Position = 0;
-      object lReturn = bf2.Deserialize(ms) as UserReference;
+      object clone = formatter.Deserialize(ms) as UserReference;
       ms.Close();
-      return lReturn;
+      return clone;
     }
 
 		public static bool MatchExactly(IUserReference user1, IUserReference user2)
