@@ -154,10 +154,9 @@ namespace EldaVo.Objects
 				concatStr.Append(nPlayer.Player.DisplayName + " - ");
 			}
 
-			string retStr = concatStr.ToString();
 			// TrimEnd also strips spaces or hyphens at the end of the last name, so "A - B-" gives
 			// "A - B".
-			string returnStr = retStr.TrimEnd(' ', '-', ' ');
+			string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
 			// An empty list, or names that trim away entirely, shows "No Players".
 			return (returnStr.Length > 0) ? returnStr : "No Players";
 		}
@@ -173,8 +172,7 @@ namespace EldaVo.Objects
                 concatStr.Append(val + " - ");
             }
 
-            string retStr = concatStr.ToString();
-            string returnStr = retStr.TrimEnd(' ', '-', ' ');
+            string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
         public string LoggingNameString()
@@ -188,8 +186,7 @@ namespace EldaVo.Objects
                 concatStr.Append(" - ");
             }
 
-            string retStr = concatStr.ToString();
-            string returnStr = retStr.TrimEnd(' ', '-', ' ');
+            string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
         public string DisplayName
