@@ -17,11 +17,11 @@ namespace EldaVo.Objects
 		/// The parameterless constructor and public setters are kept alongside this one;
 		/// serializers that create the object first and fill it afterwards need them.
 		/// </summary>
-		public PlayerAsset(Guid ItemKey, string DisplayName, string Extension)
+		public PlayerAsset(Guid itemKey, string displayName, string extension)
 		{
-			this.itemKey = ItemKey;
-			this.displayName = DisplayName;
-			this.extension = Extension;
+			this.itemKey = itemKey;
+			this.displayName = displayName;
+			this.extension = extension;
 		}
 
 		public Guid ItemKey
@@ -56,11 +56,11 @@ namespace EldaVo.Objects
 		/// <summary>
 		/// Linear scan comparing ItemKey only; returns false on an empty list.
 		/// </summary>
-		public bool Contains(Guid ItemKey)
+		public bool Contains(Guid itemKey)
 		{
 			foreach (PlayerAsset p in this)
 			{
-				if (p.ItemKey == ItemKey)
+				if (p.ItemKey == itemKey)
 					return true;
 			}
 			return false;
@@ -69,11 +69,11 @@ namespace EldaVo.Objects
 		/// <summary>
 		/// Returns the first match or null, so duplicate keys hide later entries.
 		/// </summary>
-		public PlayerAsset Find(Guid ItemKey)
+		public PlayerAsset Find(Guid itemKey)
 		{
 			foreach (PlayerAsset p in this)
 			{
-				if (p.ItemKey == ItemKey)
+				if (p.ItemKey == itemKey)
 					return p;
 			}
 			return null;

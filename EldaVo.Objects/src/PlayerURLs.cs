@@ -15,10 +15,10 @@ namespace EldaVo.Objects
 		{
 		}
 
-		public PlayerURL(string Title, string Url)
+		public PlayerURL(string title, string url)
 		{
-			this.title = Title;
-			this.url = Url;
+			this.title = title;
+			this.url = url;
 		}
 
 		public string URL
@@ -45,11 +45,11 @@ namespace EldaVo.Objects
 		/// Exact, case-sensitive string comparison; differently cased or formatted URLs count as
 		/// different.
 		/// </summary>
-		public bool Contains(string URL)
+		public bool Contains(string url)
 		{
 			foreach (PlayerURL p in this)
 			{
-				if (p.URL == URL)
+				if (p.URL == url)
 					return true;
 			}
 			return false;
