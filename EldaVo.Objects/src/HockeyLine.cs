@@ -17,14 +17,14 @@ namespace EldaVo.Objects
         /// <summary>
         /// The store must be non-null before either clip-type id is set, since the setters call it.
         /// </summary>
-        public HockeyLine(string name, ClipTypeStore ClipTypeStore) : base(name)
+        public HockeyLine(string name, ClipTypeStore clipTypeStore) : base(name)
         {
-            this.ClipTypeStore = ClipTypeStore;
+            this._clipTypeStore = clipTypeStore;
         }
 
 		private ClipType _scoutedClipType;
 		private ClipType _nonScoutedClipType;
-        ClipTypeStore ClipTypeStore;
+        ClipTypeStore _clipTypeStore;
 
 		private string _displayName = "";
 		private ITeamReference _team;
@@ -68,7 +68,7 @@ namespace EldaVo.Objects
 
                 // Resolves the clip type right away, so a store that has since changed is not seen
                 // until the id is set again.
-                _scoutedClipType = (ClipType)ClipTypeStore.GetClipTypeById(ScoutedClipTypeId, true);
+                _scoutedClipType = (ClipType)_clipTypeStore.GetClipTypeById(ScoutedClipTypeId, true);
 
             }
         }
@@ -85,7 +85,7 @@ namespace EldaVo.Objects
             {
                 nonscoutedClipTypeId = value;
                 // A lookup that finds nothing leaves the hotkey strings empty.
-                _nonScoutedClipType = (ClipType)ClipTypeStore.GetClipTypeById(NonscoutedClipTypeId, true);
+                _nonScoutedClipType = (ClipType)_clipTypeStore.GetClipTypeById(NonscoutedClipTypeId, true);
             }
         }
 
@@ -154,12 +154,9 @@ namespace EldaVo.Objects
 				concatStr.Append(nPlayer.Player.DisplayName + " - ");
 			}
 
-			string retStr = concatStr.ToString();
-			int lastIndexOfPos;
-			lastIndexOfPos = retStr.LastIndexOf(" - ");
 			// TrimEnd also strips spaces or hyphens at the end of the last name, so "A - B-" gives
 			// "A - B".
-			string returnStr = retStr.TrimEnd(' ', '-', ' ');
+			string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
 			// An empty list, or names that trim away entirely, shows "No Players".
 			return (returnStr.Length > 0) ? returnStr : "No Players";
 		}
@@ -170,15 +167,12 @@ namespace EldaVo.Objects
             {
                 // Falls back to the display name when the jersey is null or empty: jersey "12"
                 // with name "Lee" gives "12", and an empty jersey gives "Lee".
-                var iplay = ((IPlayerReference)nPlayer.Player);
-                String val = (!string.IsNullOrEmpty(iplay.Jersey)) ? iplay.Jersey : iplay.DisplayName;
+                var player = nPlayer.Player;
+                String val = (!string.IsNullOrEmpty(player.Jersey)) ? player.Jersey : player.DisplayName;
                 concatStr.Append(val + " - ");
             }
 
-            string retStr = concatStr.ToString();
-        int lastIndexOfPos;
-            lastIndexOfPos = retStr.LastIndexOf(" - ");
-            string returnStr = retStr.TrimEnd(' ', '-', ' ');
+            string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
         public string LoggingNameString()
@@ -192,10 +186,7 @@ namespace EldaVo.Objects
                 concatStr.Append(" - ");
             }
 
-            string retStr = concatStr.ToString();
-        int lastIndexOfPos;
-            lastIndexOfPos = retStr.LastIndexOf(" - ");
-            string returnStr = retStr.TrimEnd(' ', '-', ' ');
+            string returnStr = concatStr.ToString().TrimEnd(' ', '-', ' ');
             return (returnStr.Length > 0) ? returnStr : "No Players";
         }
         public string DisplayName
@@ -238,10 +229,10 @@ namespace EldaVo.Objects
 
         public HockeyLinePlayer() { }
 
-        public HockeyLinePlayer(IPlayer nPlayer, int nPosition, string linePosition = "")
+        public HockeyLinePlayer(IPlayer player, int position, string linePosition = "")
         {
-            _player = nPlayer;
-            _position = nPosition;
+            _player = player;
+            _position = position;
             _linePosition = linePosition;
         }
 
@@ -251,12 +242,12 @@ namespace EldaVo.Objects
         /// </summary>
         public override bool Equals(object obj)
         {
-            HockeyLinePlayer objAsPart = obj as HockeyLinePlayer;
-            if (objAsPart == null ||
-                null == objAsPart.Player || null == this.Player)
+            HockeyLinePlayer other = obj as HockeyLinePlayer;
+            if (other == null ||
+                null == other.Player || null == this.Player)
                 return false;
             else
-                return this.Player.Id.ToString() == objAsPart.Player.Id.ToString(); ;
+                return this.Player.Id.ToString() == other.Player.Id.ToString(); ;
         }
     }
 }

@@ -135,7 +135,7 @@ namespace EldaVo.Objects
         /// The id comes from the given reference, so Clone keeps the empty key that
         /// SortReference.Clone assigned.
         /// </summary>
-        private Sort(ISortReference sortRef) : base(((IObjectReference)sortRef).Id, sortRef.SortType, sortRef.SortDirection, sortRef.CustomSort, sortRef.PlayField) { }
+        private Sort(ISortReference sortRef) : base(sortRef.Id, sortRef.SortType, sortRef.SortDirection, sortRef.CustomSort, sortRef.PlayField) { }
 
         #region ICloneable Members
 
@@ -143,8 +143,7 @@ namespace EldaVo.Objects
         {
             // The base copy is rewrapped so the result is a Sort rather than a plain
             // SortReference.
-            Sort s = new Sort((ISortReference)base.Clone());
-            return s;
+            return new Sort((ISortReference)base.Clone());
         }
         #endregion
 
@@ -169,9 +168,9 @@ namespace EldaVo.Objects
                 case SortType.Freq:
                     // The PlayField name comes first: field "Team" with Alpha and Asc gives "Team
                     // sorted Alpha Asc".
-                    return string.Format("{1} sorted {0} {2}", ((SortType)this.SortType).ToString(), this.PlayField.Name, ((SortDirection)this.SortDirection).ToString());
+                    return string.Format("{1} sorted {0} {2}", this.SortType.ToString(), this.PlayField.Name, this.SortDirection.ToString());
                 case SortType.Custom:
-                    return string.Format("Custom Sort {0} for {1}", ((IObjectReference)this.CustomSort).Name, this.PlayField.Name);
+                    return string.Format("Custom Sort {0} for {1}", this.CustomSort.Name, this.PlayField.Name);
                 default:
                     return "Unknown statement";
             }
