@@ -135,7 +135,7 @@ namespace X100GFlashDongle_1
                         // Opening and closing at once tests whether the port is free. A port held
                         // by another program throws and is left out of the list. The probe is a
                         // port of its own, so a port that OpenSerialPort opened stays in sPort.
-                        SerialPort probePort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, 8, StopBits.One);
+                        SerialPort probePort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, COMPort3.SerialPortDataBits, StopBits.One);
                         probePort.Open();
                         probePort.Close();
 
@@ -158,7 +158,7 @@ namespace X100GFlashDongle_1
         //------------------------------------------------------------
         public static void OpenSerialPort(string whichPort)
         {
-            sPort = new SerialPort(whichPort, SerialPortDataRate, SerialPortParityType, 8, SerialPortStopBits);
+            sPort = new SerialPort(whichPort, SerialPortDataRate, SerialPortParityType, SerialPortDataBits, SerialPortStopBits);
 
             sPort.Handshake = SerialPortHandshakeType;
             sPort.ReadTimeout = SerialPortReadTimeout;
