@@ -59,9 +59,9 @@ namespace X100GFlashFile
             uint crc32;
             // The CRC covers byte 8 to the end. That skips the length and CRC fields but includes
             // the rest of the header. Example: a 1000-byte file gives a 992-byte buffer.
-            var dataBytes = new byte[fileHeader.FileLength - 8];
+            var dataBytes = new byte[fileHeader.FileLength - CrcCalculationStartOffset];
             var inputBytes = System.IO.File.ReadAllBytes(filePathAndName);
-            Array.Copy(inputBytes, 8, dataBytes, 0, fileHeader.FileLength - 8);
+            Array.Copy(inputBytes, CrcCalculationStartOffset, dataBytes, 0, fileHeader.FileLength - CrcCalculationStartOffset);
             crc32 = CRC32.CalculateCRC32(dataBytes);
 
             if (crc32 != fileHeader.CRC32)
