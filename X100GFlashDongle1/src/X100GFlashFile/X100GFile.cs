@@ -261,53 +261,53 @@ namespace X100GFlashFile
             if (System.IO.File.Exists(outputFile))
                 System.IO.File.Delete(outputFile);
 
-            var outputFile32 = new System.IO.StreamWriter(outputFile);
+            var writer = new System.IO.StreamWriter(outputFile);
 
-            outputFile32.Write("Capture Date,");
+            writer.Write("Capture Date,");
             // The trailing comma in the format string adds an empty cell after the date. The month
             // name comes from the current culture.
-            outputFile32.Write(fileHeader.CaptureStart.ToString("MMMM d yyyy,"));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureStart.ToString("MMMM d yyyy,"));
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Time,");
+            writer.Write("Capture Time,");
             // A 12-hour clock with an AM/PM designator. CaptureStart is UTC, so this is UTC time,
             // not local time.
-            outputFile32.Write(fileHeader.CaptureStart.ToString("hh:mm:ss tt"));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureStart.ToString("hh:mm:ss tt"));
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Duration (seconds),");
+            writer.Write("Capture Duration (seconds),");
             // Example: a stored duration of 1500 ms prints "1.50". Numbers are written with the
             // invariant culture, so a decimal comma never splits a CSV cell.
-            outputFile32.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine();
 
-            outputFile32.Write("Football Serial,");
-            outputFile32.Write(fileHeader.FootballSerialNumber);
-            outputFile32.WriteLine();
+            writer.Write("Football Serial,");
+            writer.Write(fileHeader.FootballSerialNumber);
+            writer.WriteLine();
 
-            outputFile32.Write("Hardware Version,");
-            outputFile32.Write(fileHeader.HardwareVersionCode);
-            outputFile32.WriteLine();
+            writer.Write("Hardware Version,");
+            writer.Write(fileHeader.HardwareVersionCode);
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Firmware Version,");
-            outputFile32.Write(fileHeader.FirmwareVersionCode);
-            outputFile32.WriteLine();
+            writer.Write("Capture Firmware Version,");
+            writer.Write(fileHeader.FirmwareVersionCode);
+            writer.WriteLine();
 
-            outputFile32.WriteLine();
+            writer.WriteLine();
             
             // Header Row - Time (s), [SensorSpecific], ETC.
             foreach (var sensor in sensorData)
             {
-                outputFile32.Write("Time (s)");
-                outputFile32.Write(",");
+                writer.Write("Time (s)");
+                writer.Write(",");
                 foreach (var header in sensor.ColumnHeaders)
                 {
-                    outputFile32.Write(header);
-                    outputFile32.Write(",");
+                    writer.Write(header);
+                    writer.Write(",");
                 }
-                outputFile32.Write(",");
+                writer.Write(",");
             }
-            outputFile32.WriteLine(string.Empty);
+            writer.WriteLine(string.Empty);
 
             // Interleave the sensor data based on the time stamp.
             var recordCount = int.MinValue;
@@ -320,28 +320,28 @@ namespace X100GFlashFile
                 {
                     if (i < sensor.SensorReadings.Count)
                     {
-                        outputFile32.Write(sensor.SensorReadings[i].TimeStamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                        outputFile32.Write(",");
+                        writer.Write(sensor.SensorReadings[i].TimeStamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        writer.Write(",");
                         foreach (var data in sensor.GetDataAtIndex(i))
                         {
-                            outputFile32.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                            outputFile32.Write(",");
+                            writer.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                            writer.Write(",");
                         }
-                        outputFile32.Write(",");
+                        writer.Write(",");
                     }
                     else
                     {
                         // Empty cells for the timestamp, each column header and the spacer keep
                         // later sensors' columns aligned.
-                        outputFile32.Write(",");
+                        writer.Write(",");
                         for (int valueIndex = sensor.ColumnHeaders.Length, sensorIndex = 0; sensorIndex < valueIndex; ++sensorIndex)
-                            outputFile32.Write(",");
-                        outputFile32.Write(",");
+                            writer.Write(",");
+                        writer.Write(",");
                     }
                 }
-                outputFile32.WriteLine(string.Empty);
+                writer.WriteLine(string.Empty);
             }
-            outputFile32.Close();
+            writer.Close();
         }
 
       
