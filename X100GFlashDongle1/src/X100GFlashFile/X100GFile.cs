@@ -240,7 +240,7 @@ namespace X100GFlashFile
                         // This padding matches the filled branch's width only if GetDataAtIndex
                         // yields one value per column header.
                         returnRecord.Add(NullValue);
-                        for (int sensorIndex = sensor.ColumnHeaders.Length, valueIndex = 0; valueIndex < sensorIndex; ++valueIndex)
+                        for (int columnCount = sensor.ColumnHeaders.Length, column = 0; column < columnCount; ++column)
                             returnRecord.Add(NullValue);
                         returnRecord.Add(NullValue);
                     }
@@ -334,7 +334,7 @@ namespace X100GFlashFile
                         // Empty cells for the timestamp, each column header and the spacer keep
                         // later sensors' columns aligned.
                         writer.Write(",");
-                        for (int valueIndex = sensor.ColumnHeaders.Length, sensorIndex = 0; sensorIndex < valueIndex; ++sensorIndex)
+                        for (int columnCount = sensor.ColumnHeaders.Length, column = 0; column < columnCount; ++column)
                             writer.Write(",");
                         writer.Write(",");
                     }
