@@ -138,7 +138,6 @@ namespace X100GFlashFile
                 var accel2 = sensorIdsInOrderOfFirstAppearance[SensorTag.LIS2DH12_DeltaEncoding_2nd];
                 var accel3 = sensorIdsInOrderOfFirstAppearance[SensorTag.H3LIS331DL_DeltaEncoding];
                 var sensorListCopy = new List<Sensor>(); 
-                sensorListCopy = new List<Sensor>(); 
                 sensorListCopy.Add(sensorData[accel1]);  // First logged in, LoRa
                 sensorListCopy.Add(sensorData[accel2]);  // Second Logged in, SEM
                 sensorListCopy.Add(sensorData[accel3]); // Third Logged in, SEN
@@ -208,7 +207,6 @@ namespace X100GFlashFile
                 var accel2 = sensorIdsInOrderOfFirstAppearance[SensorTag.LIS2DH12_DeltaEncoding_2nd];
                 var accel3 = sensorIdsInOrderOfFirstAppearance[SensorTag.H3LIS331DL_DeltaEncoding];
                 var sensorListCopy = new List<Sensor>(); 
-                sensorListCopy = new List<Sensor>();
                 sensorListCopy.Add(sensorData[accel1]);  // First logged in, LoRa
                 sensorListCopy.Add(sensorData[accel2]);  // Second Logged in, SEM
                 sensorListCopy.Add(sensorData[accel3]); // Third Logged in, SEN
