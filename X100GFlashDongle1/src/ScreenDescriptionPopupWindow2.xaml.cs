@@ -105,27 +105,27 @@ namespace X100GFlashDongle_1
         {
             if (0 == animationFrameCounter)
             {
-                Uri aa1 = new Uri("Start_ConfirmationLOAD-Step2-BSL.png", UriKind.Relative);
-                bodyImage.Source = new BitmapImage(aa1); 
+                Uri frameUri = new Uri("Start_ConfirmationLOAD-Step2-BSL.png", UriKind.Relative);
+                bodyImage.Source = new BitmapImage(frameUri); 
                 animationFrameCounter = 1;
             }
             else if (1 == animationFrameCounter)
             {
-                Uri aa1 = new Uri("Start_ConfirmationLOAD-Step3-BSL.png", UriKind.Relative);
-                bodyImage.Source = new BitmapImage(aa1); 
+                Uri frameUri = new Uri("Start_ConfirmationLOAD-Step3-BSL.png", UriKind.Relative);
+                bodyImage.Source = new BitmapImage(frameUri); 
                 animationFrameCounter = 2;
             }
             else if (2 == animationFrameCounter)
             {
 
-                Uri aa1 = new Uri("Start_ConfirmationLOAD.png", UriKind.Relative);
-                bodyImage.Source = new BitmapImage(aa1); 
+                Uri frameUri = new Uri("Start_ConfirmationLOAD.png", UriKind.Relative);
+                bodyImage.Source = new BitmapImage(frameUri); 
                 animationFrameCounter = 3; 
             }
             else if (3 == animationFrameCounter)
             {
-                Uri aa1 = new Uri("Start_ConfirmationLOAD-Step1-BSL.png", UriKind.Relative);
-                bodyImage.Source = new BitmapImage(aa1); 
+                Uri frameUri = new Uri("Start_ConfirmationLOAD-Step1-BSL.png", UriKind.Relative);
+                bodyImage.Source = new BitmapImage(frameUri); 
                 animationFrameCounter = 0; 
             }
         }
