@@ -63,7 +63,7 @@ namespace X100GFlashDongle_1
                 ballTile.setTagNumber(i + 1);
                 ballTile.setActualSerialNumber(donglePorts[i]);
                 ballTile.serialLabel.Content = donglePorts[i];
-                // The rename event is registered with EventHandler<UserControl1EventArgs>; WPF
+                // The rename event is registered with EventHandler<BallStatusEventArgs>; WPF
                 // accepts a RoutedEventHandler for any routed event, so the accessor is used.
                 ballTile.onSerialNumberClickedEventHandler += ballTile_SerialNumberClicked;
                 ballTiles.Add(ballTile);
@@ -112,7 +112,7 @@ namespace X100GFlashDongle_1
 
         private void ballTile_SerialNumberClicked(object sender, RoutedEventArgs e)
         {
-            UserControlBallStatus.UserControl1EventArgs args = (UserControlBallStatus.UserControl1EventArgs)e;
+            UserControlBallStatus.BallStatusEventArgs args = (UserControlBallStatus.BallStatusEventArgs)e;
             // An erased nickname shows the port name again.
             ballTiles[args.WhichTag - 1].serialLabel.Content = (args.WhichNickname.Length > 0) ? args.WhichNickname : donglePorts[args.WhichTag - 1];
         }

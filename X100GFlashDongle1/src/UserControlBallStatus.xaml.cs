@@ -11,7 +11,7 @@ namespace X100GFlashDongle_1
         /// Handlers are declared as RoutedEventHandler, so they must cast the args to this type to
         /// read which tile raised the event.
         /// </summary>
-        public class UserControl1EventArgs : RoutedEventArgs
+        public class BallStatusEventArgs : RoutedEventArgs
         {
             /// <summary>
             /// Copied from the tile's tag number when the event is raised. It is 0 unless
@@ -30,7 +30,7 @@ namespace X100GFlashDongle_1
             int whichTag = 0;
             string whichNickname = "";
 
-            public UserControl1EventArgs(RoutedEvent routedEvent, int tagNumber, string nickname)
+            public BallStatusEventArgs(RoutedEvent routedEvent, int tagNumber, string nickname)
                 : base(routedEvent)
             {
                 whichTag = tagNumber;
@@ -104,7 +104,7 @@ namespace X100GFlashDongle_1
         }
 
         public static readonly RoutedEvent onRightPushedEvent = EventManager.RegisterRoutedEvent(
-            "onRightPushbuttonClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<UserControl1EventArgs>), typeof(UserControlBallStatus));
+            "onRightPushbuttonClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<BallStatusEventArgs>), typeof(UserControlBallStatus));
 
         // Provide CLR accessors for the event
         public event RoutedEventHandler onRightPushbuttonClickedEventHandler
@@ -124,7 +124,7 @@ namespace X100GFlashDongle_1
         }
 
         public static readonly RoutedEvent onRightSwitchedEvent = EventManager.RegisterRoutedEvent(
-            "onRightSwitchClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<UserControl1EventArgs>), typeof(UserControlBallStatus));
+            "onRightSwitchClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<BallStatusEventArgs>), typeof(UserControlBallStatus));
 
         // Provide CLR accessors for the event
         public event RoutedEventHandler onRightSwitchClickedEventHandler
@@ -144,7 +144,7 @@ namespace X100GFlashDongle_1
         }
 
         public static readonly RoutedEvent onUncheckedEvent = EventManager.RegisterRoutedEvent(
-            "onCheckboxUncheckedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<UserControl1EventArgs>), typeof(UserControlBallStatus));
+            "onCheckboxUncheckedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<BallStatusEventArgs>), typeof(UserControlBallStatus));
 
         // Provide CLR accessors for the event
         public event RoutedEventHandler onCheckboxUncheckedEventHandler
@@ -154,7 +154,7 @@ namespace X100GFlashDongle_1
         }
 
         public static readonly RoutedEvent onClickedEvent = EventManager.RegisterRoutedEvent(
-            "onClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<UserControl1EventArgs>), typeof(UserControlBallStatus));
+            "onClickedEventHandler", RoutingStrategy.Direct, typeof(EventHandler<BallStatusEventArgs>), typeof(UserControlBallStatus));
 
         // Provide CLR accessors for the event
         public event RoutedEventHandler onSerialNumberClickedEventHandler
@@ -434,7 +434,7 @@ namespace X100GFlashDongle_1
             rightHalfBackground.Fill = midGrayColorBrush;
             rightHalfText.Foreground = darkGrayColorBrush;
 
-            UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onLeftPushedEvent, myTagNumber, "");
+            BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onLeftPushedEvent, myTagNumber, "");
             RaiseEvent(newEventArgs);
         }
 
@@ -450,7 +450,7 @@ namespace X100GFlashDongle_1
             rightHalfBackground.Fill = redColorBrush;
             rightHalfText.Foreground = whiteColorBrush;
 
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onRightPushedEvent, myTagNumber, "");
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onRightPushedEvent, myTagNumber, "");
                 RaiseEvent(newEventArgs);
         }
 
@@ -468,7 +468,7 @@ namespace X100GFlashDongle_1
                 slideSwitchHandleLeft.Opacity = 0.0f;
                 slideSwitchHandleRight.Opacity = 1.0f;
 
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onRightSwitchedEvent, myTagNumber, "");
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onRightSwitchedEvent, myTagNumber, "");
                 RaiseEvent(newEventArgs);
             }
             else
@@ -479,7 +479,7 @@ namespace X100GFlashDongle_1
                 slideSwitchHandleLeft.Opacity = 1.0f;
                 slideSwitchHandleRight.Opacity = 0.0f;
 
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onLeftSwitchedEvent, myTagNumber, "");
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onLeftSwitchedEvent, myTagNumber, "");
                 RaiseEvent(newEventArgs);
             }
         }
@@ -494,7 +494,7 @@ namespace X100GFlashDongle_1
                 slideSwitchHandleLeft.Opacity = 0.0f;
                 slideSwitchHandleRight.Opacity = 1.0f;
 
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onRightSwitchedEvent, myTagNumber, "");
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onRightSwitchedEvent, myTagNumber, "");
                 RaiseEvent(newEventArgs);
             }
             else
@@ -505,7 +505,7 @@ namespace X100GFlashDongle_1
                 slideSwitchHandleLeft.Opacity = 1.0f;
                 slideSwitchHandleRight.Opacity = 0.0f;
 
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onLeftSwitchedEvent, myTagNumber, "");
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onLeftSwitchedEvent, myTagNumber, "");
                 RaiseEvent(newEventArgs);
             }
         }
@@ -519,7 +519,7 @@ namespace X100GFlashDongle_1
             checkBox.Background = blueColorBrush;
             checkBox.BorderBrush = blueColorBrush;
 
-            UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onCheckedEvent, myTagNumber, "");
+            BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onCheckedEvent, myTagNumber, "");
             RaiseEvent(newEventArgs);
         }
 
@@ -528,7 +528,7 @@ namespace X100GFlashDongle_1
             checkBox.Background = midGrayColorBrush;
             checkBox.BorderBrush = midGrayColorBrush;
 
-            UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onUncheckedEvent, myTagNumber, "");
+            BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onUncheckedEvent, myTagNumber, "");
             RaiseEvent(newEventArgs);
         }
 
@@ -550,7 +550,7 @@ namespace X100GFlashDongle_1
             {
                 // Only this event carries a non-empty nickname. The pushbutton, switch and
                 // checkbox events always send an empty string.
-                UserControl1EventArgs newEventArgs = new UserControl1EventArgs(onClickedEvent, myTagNumber, dialog.nickname);
+                BallStatusEventArgs newEventArgs = new BallStatusEventArgs(onClickedEvent, myTagNumber, dialog.nickname);
                 RaiseEvent(newEventArgs);
             }
         }
