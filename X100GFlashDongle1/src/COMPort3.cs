@@ -121,14 +121,14 @@ namespace X100GFlashDongle_1
                 // Example: "USB Serial Port (COM4)" yields "COM4", the text between the last "("
                 // and the last ")". The checks below require both brackets, in that order, with
                 // "(" not at the very start.
-                int firstIndexOfCOM = name.LastIndexOf("(");
-                int firstIndexOfComNumber = name.LastIndexOf(")");
+                int openBracketIndex = name.LastIndexOf("(");
+                int closeBracketIndex = name.LastIndexOf(")");
 
                 // Check whether it's an FTDI device
-                if (deviceID.StartsWith("FTDIBUS") && deviceID.Contains("VID_0403") && deviceID.Contains("PID_6001") && firstIndexOfCOM > 0 && firstIndexOfComNumber > 0 && firstIndexOfCOM < firstIndexOfComNumber)
+                if (deviceID.StartsWith("FTDIBUS") && deviceID.Contains("VID_0403") && deviceID.Contains("PID_6001") && openBracketIndex > 0 && closeBracketIndex > 0 && openBracketIndex < closeBracketIndex)
                 {
 
-                    string comPortNum = name.Substring(firstIndexOfCOM + 1, firstIndexOfComNumber - firstIndexOfCOM - 1);
+                    string comPortNum = name.Substring(openBracketIndex + 1, closeBracketIndex - openBracketIndex - 1);
 
                     try
                     {
