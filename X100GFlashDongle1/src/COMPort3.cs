@@ -121,21 +121,21 @@ namespace X100GFlashDongle_1
                 // Example: "USB Serial Port (COM4)" yields "COM4", the text between the last "("
                 // and the last ")". The checks below require both brackets, in that order, with
                 // "(" not at the very start.
-                int firstIndexOfCOM = name.LastIndexOf("(");
-                int firstIndexOfComNumber = name.LastIndexOf(")");
+                int openBracketIndex = name.LastIndexOf("(");
+                int closeBracketIndex = name.LastIndexOf(")");
 
                 // Check whether it's an FTDI device
-                if (deviceID.StartsWith("FTDIBUS") && deviceID.Contains("VID_0403") && deviceID.Contains("PID_6001") && firstIndexOfCOM > 0 && firstIndexOfComNumber > 0 && firstIndexOfCOM < firstIndexOfComNumber)
+                if (deviceID.StartsWith("FTDIBUS") && deviceID.Contains("VID_0403") && deviceID.Contains("PID_6001") && openBracketIndex > 0 && closeBracketIndex > 0 && openBracketIndex < closeBracketIndex)
                 {
 
-                    string comPortNum = name.Substring(firstIndexOfCOM + 1, firstIndexOfComNumber - firstIndexOfCOM - 1);
+                    string comPortNum = name.Substring(openBracketIndex + 1, closeBracketIndex - openBracketIndex - 1);
 
                     try
                     {
                         // Opening and closing at once tests whether the port is free. A port held
                         // by another program throws and is left out of the list. The probe is a
                         // port of its own, so a port that OpenSerialPort opened stays in sPort.
-                        SerialPort probePort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, 8, StopBits.One);
+                        SerialPort probePort = new SerialPort(comPortNum, COMPort3.SerialPortDataRate, Parity.None, COMPort3.SerialPortDataBits, StopBits.One);
                         probePort.Open();
                         probePort.Close();
 
@@ -158,7 +158,7 @@ namespace X100GFlashDongle_1
         //------------------------------------------------------------
         public static void OpenSerialPort(string whichPort)
         {
-            sPort = new SerialPort(whichPort, SerialPortDataRate, SerialPortParityType, 8, SerialPortStopBits);
+            sPort = new SerialPort(whichPort, SerialPortDataRate, SerialPortParityType, SerialPortDataBits, SerialPortStopBits);
 
             sPort.Handshake = SerialPortHandshakeType;
             sPort.ReadTimeout = SerialPortReadTimeout;

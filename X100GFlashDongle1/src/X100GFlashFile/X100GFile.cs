@@ -59,9 +59,9 @@ namespace X100GFlashFile
             uint crc32;
             // The CRC covers byte 8 to the end. That skips the length and CRC fields but includes
             // the rest of the header. Example: a 1000-byte file gives a 992-byte buffer.
-            var dataBytes = new byte[fileHeader.FileLength - 8];
+            var dataBytes = new byte[fileHeader.FileLength - CrcCalculationStartOffset];
             var inputBytes = System.IO.File.ReadAllBytes(filePathAndName);
-            Array.Copy(inputBytes, 8, dataBytes, 0, fileHeader.FileLength - 8);
+            Array.Copy(inputBytes, CrcCalculationStartOffset, dataBytes, 0, fileHeader.FileLength - CrcCalculationStartOffset);
             crc32 = CRC32.CalculateCRC32(dataBytes);
 
             if (crc32 != fileHeader.CRC32)
@@ -138,7 +138,6 @@ namespace X100GFlashFile
                 var accel2 = sensorIdsInOrderOfFirstAppearance[SensorTag.LIS2DH12_DeltaEncoding_2nd];
                 var accel3 = sensorIdsInOrderOfFirstAppearance[SensorTag.H3LIS331DL_DeltaEncoding];
                 var sensorListCopy = new List<Sensor>(); 
-                sensorListCopy = new List<Sensor>(); 
                 sensorListCopy.Add(sensorData[accel1]);  // First logged in, LoRa
                 sensorListCopy.Add(sensorData[accel2]);  // Second Logged in, SEM
                 sensorListCopy.Add(sensorData[accel3]); // Third Logged in, SEN
@@ -208,7 +207,6 @@ namespace X100GFlashFile
                 var accel2 = sensorIdsInOrderOfFirstAppearance[SensorTag.LIS2DH12_DeltaEncoding_2nd];
                 var accel3 = sensorIdsInOrderOfFirstAppearance[SensorTag.H3LIS331DL_DeltaEncoding];
                 var sensorListCopy = new List<Sensor>(); 
-                sensorListCopy = new List<Sensor>();
                 sensorListCopy.Add(sensorData[accel1]);  // First logged in, LoRa
                 sensorListCopy.Add(sensorData[accel2]);  // Second Logged in, SEM
                 sensorListCopy.Add(sensorData[accel3]); // Third Logged in, SEN
@@ -240,7 +238,7 @@ namespace X100GFlashFile
                         // This padding matches the filled branch's width only if GetDataAtIndex
                         // yields one value per column header.
                         returnRecord.Add(NullValue);
-                        for (int sensorIndex = sensor.ColumnHeaders.Length, valueIndex = 0; valueIndex < sensorIndex; ++valueIndex)
+                        for (int columnCount = sensor.ColumnHeaders.Length, column = 0; column < columnCount; ++column)
                             returnRecord.Add(NullValue);
                         returnRecord.Add(NullValue);
                     }
@@ -261,53 +259,53 @@ namespace X100GFlashFile
             if (System.IO.File.Exists(outputFile))
                 System.IO.File.Delete(outputFile);
 
-            var outputFile32 = new System.IO.StreamWriter(outputFile);
+            var writer = new System.IO.StreamWriter(outputFile);
 
-            outputFile32.Write("Capture Date,");
+            writer.Write("Capture Date,");
             // The trailing comma in the format string adds an empty cell after the date. The month
             // name comes from the current culture.
-            outputFile32.Write(fileHeader.CaptureStart.ToString("MMMM d yyyy,"));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureStart.ToString("MMMM d yyyy,"));
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Time,");
+            writer.Write("Capture Time,");
             // A 12-hour clock with an AM/PM designator. CaptureStart is UTC, so this is UTC time,
             // not local time.
-            outputFile32.Write(fileHeader.CaptureStart.ToString("hh:mm:ss tt"));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureStart.ToString("hh:mm:ss tt"));
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Duration (seconds),");
+            writer.Write("Capture Duration (seconds),");
             // Example: a stored duration of 1500 ms prints "1.50". Numbers are written with the
             // invariant culture, so a decimal comma never splits a CSV cell.
-            outputFile32.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-            outputFile32.WriteLine();
+            writer.Write(fileHeader.CaptureDuration.TotalSeconds.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteLine();
 
-            outputFile32.Write("Football Serial,");
-            outputFile32.Write(fileHeader.FootballSerialNumber);
-            outputFile32.WriteLine();
+            writer.Write("Football Serial,");
+            writer.Write(fileHeader.FootballSerialNumber);
+            writer.WriteLine();
 
-            outputFile32.Write("Hardware Version,");
-            outputFile32.Write(fileHeader.HardwareVersionCode);
-            outputFile32.WriteLine();
+            writer.Write("Hardware Version,");
+            writer.Write(fileHeader.HardwareVersionCode);
+            writer.WriteLine();
 
-            outputFile32.Write("Capture Firmware Version,");
-            outputFile32.Write(fileHeader.FirmwareVersionCode);
-            outputFile32.WriteLine();
+            writer.Write("Capture Firmware Version,");
+            writer.Write(fileHeader.FirmwareVersionCode);
+            writer.WriteLine();
 
-            outputFile32.WriteLine();
+            writer.WriteLine();
             
             // Header Row - Time (s), [SensorSpecific], ETC.
             foreach (var sensor in sensorData)
             {
-                outputFile32.Write("Time (s)");
-                outputFile32.Write(",");
+                writer.Write("Time (s)");
+                writer.Write(",");
                 foreach (var header in sensor.ColumnHeaders)
                 {
-                    outputFile32.Write(header);
-                    outputFile32.Write(",");
+                    writer.Write(header);
+                    writer.Write(",");
                 }
-                outputFile32.Write(",");
+                writer.Write(",");
             }
-            outputFile32.WriteLine(string.Empty);
+            writer.WriteLine(string.Empty);
 
             // Interleave the sensor data based on the time stamp.
             var recordCount = int.MinValue;
@@ -320,28 +318,28 @@ namespace X100GFlashFile
                 {
                     if (i < sensor.SensorReadings.Count)
                     {
-                        outputFile32.Write(sensor.SensorReadings[i].TimeStamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                        outputFile32.Write(",");
+                        writer.Write(sensor.SensorReadings[i].TimeStamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                        writer.Write(",");
                         foreach (var data in sensor.GetDataAtIndex(i))
                         {
-                            outputFile32.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                            outputFile32.Write(",");
+                            writer.Write(data.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                            writer.Write(",");
                         }
-                        outputFile32.Write(",");
+                        writer.Write(",");
                     }
                     else
                     {
                         // Empty cells for the timestamp, each column header and the spacer keep
                         // later sensors' columns aligned.
-                        outputFile32.Write(",");
-                        for (int valueIndex = sensor.ColumnHeaders.Length, sensorIndex = 0; sensorIndex < valueIndex; ++sensorIndex)
-                            outputFile32.Write(",");
-                        outputFile32.Write(",");
+                        writer.Write(",");
+                        for (int columnCount = sensor.ColumnHeaders.Length, column = 0; column < columnCount; ++column)
+                            writer.Write(",");
+                        writer.Write(",");
                     }
                 }
-                outputFile32.WriteLine(string.Empty);
+                writer.WriteLine(string.Empty);
             }
-            outputFile32.Close();
+            writer.Close();
         }
 
       
